@@ -1,0 +1,46 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves one unit forward per frame and snaps back to the last free position while touching
+/// something.
+/// </summary>
+public class CollisionScript : MonoBehaviour
+{
+
+    bool isColliding;
+    Vector3 lastPosition;
+	// Use this for initialization
+	void Start ()
+    {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        // The position is saved only while not colliding, so the snap-back target is the last
+        // position before contact.
+        if (!isColliding)
+            lastPosition = transform.position;
+        else
+            transform.position = lastPosition;
+
+        transform.Translate(Vector3.forward);
+        print(lastPosition);
+	}
+
+    void OnCollisionEnter(Collision collision)
+    {
+        if (!isColliding)
+            isColliding = true;
+      
+        foreach (ContactPoint contact in collision.contacts)
+        {
+        }
+    }
+
+    void OnCollisionExit(Collision collisionInfo)
+    {
+        if (isColliding)
+            isColliding = false;
+    }
+}

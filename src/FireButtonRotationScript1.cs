@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class FireButtonRotationScript1 : MonoBehaviour 
+{
+	
+
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+		// Turns 1.5 degrees per frame, opposite to FireButtonRotationScript2.
+		transform.Rotate(0.0f,0.0f,-1.5f);
+		
+	}
+}

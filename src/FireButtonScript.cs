@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class FireButtonScript : MonoBehaviour 
+{
+	public Camera HUDCamera;
+	
+	public GameObject missile;
+	public GameObject PlayerObject;
+	
+	
+	
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+		
+		 // Spawns a missile on every frame a touch rests on the fire button, with no cooldown.
+		 if (Input.touchCount>0){
+			
+					Debug.Log ("In touch count ");
+			for (int i=Input.touchCount,inc=0; inc<i; inc ++)
+			{
+				Ray ray = HUDCamera.ScreenPointToRay(Input.GetTouch(inc).position);
+			
+				RaycastHit hit;
+				if( Physics.Raycast(ray, out hit) && hit.collider.tag == "FireButton" )
+				{ 
+					
+					 	// Spawn point is 4 units below and 10 ahead, in the player's local space.
+					 	Vector3 missileSpawnPos = new Vector3(0,-0.4f,1)*10;
+					missileSpawnPos = PlayerObject.transform.TransformPoint(missileSpawnPos);
+						GameObject missileObject = Instantiate(missile,missileSpawnPos ,transform.rotation) as GameObject;		
+	  					Physics.IgnoreCollision(missileObject.collider, collider);
+							
+						
+					
+				}
+			}
+		}
+	
+	
+		
+	}
+}

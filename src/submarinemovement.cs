@@ -1,0 +1,126 @@
+/*
+ * Drives the submarine each frame from an on-screen joystick through a CharacterController, and
+ * shows or hides water and bubble effects by height. Start must fetch the controller and joystick
+ * components before Update reads them; Update moves along the local forward axis, turns around y
+ * and keeps pitch at zero.
+ */
+using UnityEngine;
+
+public class submarinemovement : MonoBehaviour
+{
+	public float speed = 5f;
+
+	/// <summary>
+	/// Overwritten every frame before use.
+	/// </summary>
+	private float finalSpeed = 1000f;
+
+	public float jumpSpeed = 1f;
+
+	public float smoothTime = 1000f;
+
+	public Camera HUDCamera;
+
+	public GameObject moveJoystickObject;
+
+	public GameObject UpButtonObject;
+
+	public GameObject DownButtonObject;
+
+	public GameObject WaterBlue;
+
+	public GameObject Bubbles;
+
+	public Transform pp;
+
+	private JoyStickcontrolll moveJoystick;
+
+	private UPButtonControl UpMoveButton;
+
+	private DownButtonControl DownMoveButton;
+
+	public GameObject GorrilaObject;
+
+	private bool canJump = true;
+
+	private float yVelocity;
+
+	private CharacterController character;
+
+	private Vector3 moveDirection = Vector3.zero;
+
+	private Vector3 velocity;
+
+	private int hitCount;
+
+	private DialogButton jumpButton;
+
+	private float distance;
+
+	private int enemyLayer;
+
+	public int chek;
+
+	private AudioSource mainAudioSource;
+
+	private float PreviousValue;
+
+	private Ray ray;
+
+	private RaycastHit hit;
+
+	public float radius = 5f;
+
+	private void Start()
+	{
+		this.character = base.GetComponent<CharacterController>();
+		this.moveJoystick = this.moveJoystickObject.GetComponent<JoyStickcontrolll>();
+		this.UpMoveButton = this.UpButtonObject.GetComponent<UPButtonControl>();
+		this.DownMoveButton = this.DownButtonObject.GetComponent<DownButtonControl>();
+	}
+
+	private void Update()
+	{
+		if (!Constants.isGameZoom)
+		{
+			// Above a height of 68 the water and bubble objects are switched off; the check is
+			// skipped while Constants.isGameZoom is true.
+			if (base.transform.position.y > 68f)
+			{
+				WaterBlue.SetActive(false);
+				Bubbles.SetActive(false);
+			}
+			else
+			{
+				WaterBlue.SetActive(true);
+				Bubbles.SetActive(true);
+			}
+		}
+		Vector2 joystickAmount = new Vector2(Mathf.Abs(this.moveJoystick.GetPosition().x), Mathf.Abs(this.moveJoystick.GetPosition().y));
+		// Speed scales with the larger absolute joystick axis: speed 5 and joystick (0.3, -0.8)
+		// give 4.
+		this.finalSpeed = this.speed * ((joystickAmount.x > joystickAmount.y) ? joystickAmount.x : joystickAmount.y);
+		Vector3 forwardDirection = base.transform.TransformDirection(Vector3.forward);
+		Vector3 backDirection = base.transform.TransformDirection(Vector3.back);
+		if (this.moveJoystick.GetPosition().y < 0f)
+		{
+			GameObject.Find("Fan").GetComponent<FanRotationScript>().forward = false;
+			// A negative y moves backward, as forward times a negative speed, and sets the fan's
+			// forward flag false.
+			this.character.Move(forwardDirection * Time.deltaTime * -this.finalSpeed);
+		}
+		if (this.moveJoystick.GetPosition().y > 0f)
+		{
+			GameObject.Find("Fan").GetComponent<FanRotationScript>().forward = true;
+			Vector3 localForward = base.transform.TransformDirection(0f, 0f, 1f);
+			this.character.Move(localForward * Time.deltaTime * this.finalSpeed);
+		}
+		// Turns by the joystick x value in degrees each frame, then zeroes the x Euler angle so
+		// the hull stays level in pitch.
+		base.transform.Rotate(0f, this.moveJoystick.GetPosition().x, 0f);
+		Vector3 eulerAngles = base.transform.localRotation.eulerAngles;
+		eulerAngles.x = 0f;
+		base.transform.localRotation = Quaternion.Euler(eulerAngles);
+		this.moveDirection.y = this.moveDirection.y - 13f * Time.deltaTime;
+	}
+}
