@@ -43,9 +43,9 @@ public static class CRSpline
         var sectionLength = new float[ pts.Length - 1 ];
         for ( int i = 0; i != sectionLength.Length; ++i )
         {
-            float d = (pts[i+1] - pts[i]).magnitude;
-            sectionLength[i] = d;
-            totalLength += d;
+            float len = (pts[i+1] - pts[i]).magnitude;
+            sectionLength[i] = len;
+            totalLength += len;
         }
 
         int currPt = 1;

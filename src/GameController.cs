@@ -455,6 +455,14 @@ public class GameController : MonoBehaviour
 	}
 
 
+	/// <summary>
+	/// Sent by the strike missile when it blows up: hands the view back from the missile camera.
+	/// </summary>
+	public void OnBlastCamera()
+	{
+		GameObject.Find("MissileCamera").SetActive(false);
+	}
+
 	public void setBlast()
 	{
 		isPlaneCrash = true;

@@ -44,6 +44,8 @@ public class MissionButtonPressed : MonoBehaviour
 					GameStartObjectiveLayer.SetActive(false);
 					HelpScreen2.SetActive(false);
 					JOyStick.SetActive(true);
+					UpMovementButton.SetActive(true);
+					DownMovementButton.SetActive(true);
 					PauseButton.SetActive(true);
 					HelpButton.SetActive(true);
 				}

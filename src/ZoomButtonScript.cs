@@ -90,9 +90,9 @@ public class ZoomButtonScript : MonoBehaviour {
 							CrossHairMachineGun.SetActive(false);
 							if(Player)
 							{
-								// The boat's controls are turned off while zoomed and back on
-								// after.
-								Player.GetComponent<Boat>().enabled = false;
+								// The submarine's controls are turned off while zoomed and back
+								// on after.
+								Player.GetComponent<submarinemovement>().enabled = false;
 							}									
 							FrontViewCamra.gameObject.GetComponent<SmoothRotationScript2>().enabled = true;
 							MachineGunCamera.gameObject.GetComponent<SmoothRotationScript>().enabled = false;
@@ -116,7 +116,7 @@ public class ZoomButtonScript : MonoBehaviour {
 							CrossHairMachineGun.SetActive(false);
 							if(Player)
 								{
-									Player.GetComponent<Boat>().enabled = true;
+									Player.GetComponent<submarinemovement>().enabled = true;
 								}							
 							FrontViewCamra.gameObject.GetComponent<SmoothRotationScript2>().enabled = false;
 							MachineGunCamera.gameObject.GetComponent<SmoothRotationScript>().enabled = false;
