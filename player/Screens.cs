@@ -137,8 +137,10 @@ public static class Screens
 
 	static void BuildLevelPicker()
 	{
-		var cam = Cam("Main Camera", null, 0, 0, -10);
+		// A pixel to a unit, so the background pans by the script's pixel-sized steps.
+		var cam = Cam("Main Camera", null, 0, 0, -1000);
 		cam.orthographic = true;
+		cam.orthographicSize = 240;
 		cam.gameObject.tag = "MainCamera";
 
 		var go = Obj("LevelPicker", null);
@@ -146,16 +148,16 @@ public static class Screens
 		var picker = go.AddComponent<ChangeMissionScript>();
 		picker.ButtonClickSound = Host.Clip("ButtonClick");
 		picker.MissionLocked = new GameObject[0];
-		picker.Back = Button("Back", "BackToMainMenu", null, -7, 4.2f, 1.5f);
-		picker.LeftButton = Button("LeftButton", "LeftButton", null, -6.5f, 0, 1.5f, 1.5f);
-		picker.RightButton = Button("RightButton", "RightButton", null, 6.5f, 0, 1.5f, 1.5f);
-		picker.StartMission = Button("StartMission", "StartMission", null, 0, -3.8f, 3f, 1f);
-		picker.LockImage = Image("LockImage", null, 0, 0.5f, -0.5f);
-		picker.PreviousLevelUnlockScreen = Inactive(Image("UnlockNotice", null, 0, 0, -2));
-		picker.OKButton = Button("OKButton", "OkButton", picker.PreviousLevelUnlockScreen.transform, 0, -1.5f);
-		picker.LoadingView = Inactive(Image("LoadingView", null, 0, 0, -3));
-		picker.levelNoImage = Image("LevelNumber", null, 0, 3.5f);
-		picker.levelImage = Image("LevelImage", null, 0, 0.3f);
+		picker.Back = Button("Back", "BackToMainMenu", null, -336, 201.6f, 72);
+		picker.LeftButton = Button("LeftButton", "LeftButton", null, -312, 0, 72, 72);
+		picker.RightButton = Button("RightButton", "RightButton", null, 312, 0, 72, 72);
+		picker.StartMission = Button("StartMission", "StartMission", null, 0, -182.4f, 144, 48);
+		picker.LockImage = Image("LockImage", null, 0, 24, -24);
+		picker.PreviousLevelUnlockScreen = Inactive(Image("UnlockNotice", null, 0, 0, -96));
+		picker.OKButton = Button("OKButton", "OkButton", picker.PreviousLevelUnlockScreen.transform, 0, -72, 96, 38.4f);
+		picker.LoadingView = Inactive(Image("LoadingView", null, 0, 0, -144));
+		picker.levelNoImage = Image("LevelNumber", null, 0, 168);
+		picker.levelImage = Image("LevelImage", null, 0, 14.4f);
 		picker.levelImage.AddComponent<Animation>();
 		picker.LevelImages = Sprites("LevelImage", 15);
 		picker.LevelNumberImage = Sprites("LevelNumber", 15);
@@ -170,7 +172,7 @@ public static class Screens
 		picker.OkButtonSprite = Host.Sprite("OKButton");
 		picker.OkButtonPressedSprite = Host.Sprite("OKButtonPressed");
 
-		Image("LevelsBackground", null, 0, 0, 5).AddComponent<LevelsBackgroundSmoothMovement>();
+		Image("LevelsBackground", null, 0, 0, 240).AddComponent<LevelsBackgroundSmoothMovement>();
 	}
 
 	static GameObject Missile(string name, GameObject explosion)
@@ -261,7 +263,8 @@ public static class Screens
 		var gun = Obj("MachineGun", sub.transform, 0, 2, 5);
 		var machineGunCamera = Cam("MachineGunCamera", gun.transform, 0, 0, 0);
 		var back = Cam("BackViewCamera", sub.transform, 0, 8, -30);
-		back.gameObject.tag = "MainCamera";
+		// Each world view is the main camera while it is the one enabled.
+		back.gameObject.tag = front.gameObject.tag = machineGunCamera.gameObject.tag = "MainCamera";
 		back.transform.localEulerAngles = new Vector3(5, 0, 0);
 		var aim = front.gameObject.AddComponent<SmoothRotationScript2>();
 		aim.FrontViewCamera = front;
@@ -366,7 +369,7 @@ public static class Screens
 		launcher.player = sub;
 		launcher.PlayerCamera = front;
 		launcher.MachineGunCamera = machineGunCamera;
-		launcher.SpawnPosition = Obj("MissileSpawn", sub.transform, 0, 3, 10);
+		launcher.SpawnPosition = Obj("MissileSpawn", sub.transform, 0, 1, 10);
 		launcher.MachineGunSpawnPosition = Obj("GunSpawn", gun.transform, 0, 0, 3);
 		launcher.Bullet = bullet;
 		launcher.CrossHairImage = crossHair;

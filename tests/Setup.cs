@@ -23,3 +23,26 @@ public abstract class HostTest
 		return new Touch { fingerId = id, phase = phase, position = new Vector2(x, y), deltaPosition = new Vector2(dx, dy), deltaTime = 1f / 60f };
 	}
 }
+
+/// <summary>The player as a user starts it (preferences in memory), driven by its own commands.</summary>
+public abstract class PlayerTest
+{
+	protected readonly System.Collections.Generic.List<string> said = new System.Collections.Generic.List<string>();
+
+	protected PlayerTest()
+	{
+		Program.Boot(null);
+		Driver.Say = said.Add;
+	}
+
+	/// <summary>Loads a screen of the player's scene list, as the picker does for the chosen level.</summary>
+	protected static void Load(string scene, int level = 1)
+	{
+		Constants.LevelCount = level;
+		Host.LoadLevel(scene);
+		Host.Step(Driver.Frame);
+	}
+
+	protected static void Wait(float seconds) { Host.Run(seconds, Driver.Frame); }
+	protected static GameObject Find(string name) { return GameObject.Find(name); }
+}

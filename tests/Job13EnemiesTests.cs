@@ -1,0 +1,75 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Hosting;
+using Xunit;
+
+public class Job13EnemiesTests : PlayerTest
+{
+	static Transform Play(int level = 1)
+	{
+		Load("GamePlay", level);
+		Driver.Tap("StartMissionButton");
+		return Find("PlayerPlane").transform;
+	}
+
+	static int HeliMissiles() { return Host.Objects.Count(o => o.name == "HeliMissile(Clone)"); }
+
+	[Fact]
+	public void VesselsPatrolAndTheHelicopterHitsASurfacedSubmarine()
+	{
+		var sub = Play();
+		var yacht = Find("Yacht1").transform;
+		var start = yacht.position;
+		var heli = Find("Helicopter");
+		Driver.Hold("MoveUp", 1);
+		Assert.False(heli.GetComponent<Way_Points>().enabled);
+		Assert.True(Vector3.Distance(yacht.position, start) > 5);
+		Assert.InRange(Vector3.Angle(heli.transform.forward, sub.position - heli.transform.position), 0, 1);
+		Wait(8);
+		Assert.Equal(95, Constants.playerHealth);
+		Assert.Equal(0.95f, Find("HealthBar").transform.localScale.x, 3);
+		Assert.Contains("Blast", Host.Reported("sound"));
+		Assert.InRange(Vector3.Distance(yacht.position, new Vector3(0, 80, 150)), 4, 10);
+	}
+
+	[Fact]
+	public void TheHelicopterHoldsFireBelow83AndOutOfRange()
+	{
+		var sub = Play();
+		var heli = Find("Helicopter");
+		Wait(8);
+		Assert.True(heli.GetComponent<Way_Points>().enabled);
+		sub.position = new Vector3(0, 84, -1000);
+		Wait(8);
+		Assert.True(heli.GetComponent<Way_Points>().enabled);
+		Assert.Equal(0, HeliMissiles());
+		Assert.Equal(100, Constants.playerHealth);
+	}
+
+	[Fact]
+	public void ShipsFireWithin700()
+	{
+		var sub = Play(3);
+		Wait(8);
+		Assert.Equal(95, Constants.playerHealth);
+		sub.position = new Vector3(0, 80, -800);
+		Wait(1);
+		int fired = HeliMissiles();
+		Wait(6);
+		Assert.Equal(fired, HeliMissiles());
+	}
+
+	[Fact]
+	public void TheGameIsOverAt0Health()
+	{
+		Play();
+		Constants.playerHealth = 5;
+		Driver.Hold("MoveUp", 1);
+		Wait(8);
+		Assert.Equal(0, Constants.playerHealth);
+		Assert.True(Constants.isGameOver);
+		Wait(1);
+		Assert.Equal(0, Time.timeScale);
+		Assert.NotNull(Find("GameOverLayer"));
+	}
+}
