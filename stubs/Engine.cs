@@ -57,7 +57,6 @@ namespace UnityEngine
 		{
 			return Engine.Instantiate(original, position, rotation);
 		}
-		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original, null, null); }
 	}
 
 	public sealed class GameObject : Object
@@ -244,15 +243,12 @@ namespace UnityEngine
 			var e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
 			return StartCoroutine(e);
 		}
-		public void StopCoroutine(string methodName) { Engine.coroutines.RemoveAll(c => c.owner == (object)this && c.routine.GetType().Name.Contains("<" + methodName + ">")); }
-		public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == (object)this); }
 
 		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, at = Engine.scaledTime + time, rate = repeatRate });
 		}
-		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == this); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
@@ -289,7 +285,6 @@ namespace UnityEngine
 			parentTransform = newParent;
 			newParent.children.Add(this);
 		}
-		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public Transform FindChild(string name) { return Find(name); }
@@ -335,7 +330,6 @@ namespace UnityEngine
 		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 		public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
 		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 		public void Translate(Vector3 translation, Space relativeTo)
@@ -492,7 +486,6 @@ namespace UnityEngine
 		internal static void Step(float dt)
 		{
 			frame++;
-			Time.unscaledDeltaTime = dt;
 			Time.deltaTime = dt * Time.timeScale;
 			scaledTime += Time.deltaTime;
 			levelTime += Time.deltaTime;
@@ -599,7 +592,7 @@ namespace UnityEngine
 				if (pair.Key is Component from && !(from is Transform)) Remap((Component)pair.Value, from, map);
 			if (position.HasValue) copy.transform.position = position.Value;
 			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
-			ActivateClone(copy);
+			Refresh(copy);
 			return original is Component ? (Object)map[original] : copy;
 		}
 
@@ -659,6 +652,5 @@ namespace UnityEngine
 			return value;
 		}
 
-		static void ActivateClone(GameObject go) { Refresh(go); }
 	}
 }

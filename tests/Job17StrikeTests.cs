@@ -58,6 +58,7 @@ public class Job17StrikeTests : HostTest
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(new[] { "blast" }, Host.Reported("sound"));
 		Assert.False(missileCam.activeSelf);
+		Assert.Empty(Host.Reported("error"));
 		Assert.InRange(GameObject.Find("Blast(Clone)").transform.position.z, 599f, 601f);
 	}
 
