@@ -93,7 +93,7 @@ namespace UnityEngine
 			public int GetHashCode(KeyValuePair<Collider, Collider> p) { return p.Key.GetHashCode() ^ p.Value.GetHashCode(); }
 		}
 
-		static IEnumerable<Collider> Colliders()
+		static List<Collider> Colliders()
 		{
 			return Engine.objects.Where(o => o.Live).SelectMany(o => o.GetComponents<Collider>()).Where(c => c.Live).ToList();
 		}
@@ -179,19 +179,24 @@ namespace UnityEngine
 				}
 			var all = Colliders();
 			var seen = new HashSet<KeyValuePair<Collider, Collider>>(new PairComparer());
-			foreach (var a in all)
+			var mins = new Vector3[all.Count];
+			var maxs = new Vector3[all.Count];
+			for (int i = 0; i < all.Count; i++) all[i].WorldBounds(out mins[i], out maxs[i]);
+			for (int i = 0; i < all.Count; i++)
 			{
-				if (!(a is CharacterController) && a.attachedRigidbody == null) continue;
-				a.WorldBounds(out Vector3 amin, out Vector3 amax);
-				foreach (var b in all)
+				var a = all[i];
+				var body = a.attachedRigidbody;
+				if (!(a is CharacterController) && body == null) continue;
+				Vector3 amin = mins[i], amax = maxs[i];
+				for (int j = 0; j < all.Count; j++)
 				{
+					var b = all[j];
 					if (ReferenceEquals(a, b) || b.gameObject == a.gameObject) continue;
 					var pair = new KeyValuePair<Collider, Collider>(a, b);
 					if (seen.Contains(pair) || ignored.Contains(pair)) continue;
-					var body = a.attachedRigidbody;
 					if (body != null && ReferenceEquals(body, b.attachedRigidbody)) continue;
 					seen.Add(pair);
-					b.WorldBounds(out Vector3 bmin, out Vector3 bmax);
+					Vector3 bmin = mins[j], bmax = maxs[j];
 					bool overlap = amin.x <= bmax.x && amax.x >= bmin.x && amin.y <= bmax.y && amax.y >= bmin.y && amin.z <= bmax.z && amax.z >= bmin.z;
 					bool was = touching.TryGetValue(pair, out bool trigger);
 					if (overlap && !was)
