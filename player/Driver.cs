@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.Hosting;
 
 /// <summary>
-/// The player's typed commands: a user's taps, holds, drags, keys and tilts on the 800x480 phone,
+/// The player's typed commands: a user's taps, holds, drags and keys on the 800x480 phone,
 /// each stepping frames of 1/60 s; time passes only through these commands and "wait".
 /// </summary>
 public static class Driver
@@ -27,11 +27,10 @@ public static class Driver
 				case "hold": Hold(p[1], Number(p[2])); break;
 				case "drag": Drag(p[1], Number(p[2]), Number(p[3]), Number(p[4])); break;
 				case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true)); break;
-				case "tilt": Host.Tilt(new Vector3(Number(p[1]), Number(p[2]), 0)); break;
 				case "wait": Host.Run(Number(p[1]), Frame); break;
 				case "look": foreach (var item in Look()) Say(item); break;
 				case "quit": return false;
-				default: Say("commands: tap NAME, hold NAME SECONDS, drag NAME DX DY SECONDS, key KEY, tilt X Y, wait SECONDS, look, quit"); break;
+				default: Say("commands: tap NAME, hold NAME SECONDS, drag NAME DX DY SECONDS, key KEY, wait SECONDS, look, quit"); break;
 			}
 		}
 		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)

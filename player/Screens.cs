@@ -22,7 +22,6 @@ public static class Screens
 		Host.AddScene("GamePlay", BuildGamePlay);
 		Host.AddScene("Level1", BuildGamePlay);
 		Host.AddScene("Level2", BuildGamePlay);
-		Host.Layers["EnemyBase"] = 8;
 	}
 
 	static GameObject Obj(string name, Transform parent, float x = 0, float y = 0, float z = 0)
@@ -175,7 +174,7 @@ public static class Screens
 		Image("LevelsBackground", null, 0, 0, 240).AddComponent<LevelsBackgroundSmoothMovement>();
 	}
 
-	static GameObject Missile(string name, GameObject explosion)
+	static GameObject Missile(string name)
 	{
 		var missile = Show(Host.Prefab(name), name);
 		missile.AddComponent<Rigidbody>();
@@ -219,12 +218,12 @@ public static class Screens
 		var timer = Host.Prefab("Timer");
 		timer.AddComponent<Timer>();
 		var explosion = Show(Host.Prefab("Explosion"), "Explosion");
-		var missile = Missile("Missile", explosion);
+		var missile = Missile("Missile");
 		var trajectory = missile.AddComponent<MissileTrajectory>();
 		trajectory.explosion = explosion;
 		trajectory.Speed = trajectory.SpeedMax = 4000;
 		trajectory.Noise = Vector3.zero;
-		var heliMissile = Missile("HeliMissile", explosion);
+		var heliMissile = Missile("HeliMissile");
 		var handler = heliMissile.AddComponent<HeliMissileBulletHandler>();
 		handler.explosion = explosion;
 		handler.Speed = handler.SpeedMax = 4000;

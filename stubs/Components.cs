@@ -77,11 +77,10 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Texture2D texture;
 		public Rect rect, textureRect;
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, rect = rect, textureRect = rect, name = texture.name };
+			return new Sprite { rect = rect, textureRect = rect, name = texture.name };
 		}
 	}
 
@@ -96,13 +95,11 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool isPlaying { get; private set; }
 		public void Play()
 		{
-			isPlaying = clip != null;
 			if (clip != null) Host.Report("sound", clip.name);
 		}
-		public void Stop() { isPlaying = false; }
+		public void Stop() { }
 		public void PlayOneShot(AudioClip clip)
 		{
 			if (clip != null) Host.Report("sound", clip.name);
@@ -112,8 +109,7 @@ namespace UnityEngine
 	/// <summary>Plays nothing; the clip played or stopped is reported to the host.</summary>
 	public class Animation : Behaviour
 	{
-		public string playing;
-		public bool isPlaying { get { return playing != null; } }
+		string playing;
 		public bool Play(string animation)
 		{
 			playing = animation;
@@ -226,20 +222,16 @@ namespace UnityEngine.UI
 		public float value;
 	}
 
-	public class Text : MonoBehaviour
-	{
-		public string text = "";
-	}
+	public class Text : MonoBehaviour { }
 }
 
 namespace UnityEngine.EventSystems
 {
-	/// <summary>The current event system, if the host made one, and the UI object it has selected.</summary>
+	/// <summary>The current event system, if the host made one, and the UI object it has selected (set by the host).</summary>
 	public class EventSystem : MonoBehaviour
 	{
-		public static EventSystem current { get; set; }
-		public GameObject currentSelectedGameObject { get; private set; }
-		public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
+		public static EventSystem current { get; internal set; }
+		public GameObject currentSelectedGameObject { get; internal set; }
 		void OnEnable() { current = this; }
 		void OnDisable() { if (current == this) current = null; }
 	}

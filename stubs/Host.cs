@@ -11,18 +11,17 @@ using UnityEngine.Hosting;
 namespace UnityEngine
 {
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum KeyCode { None, Escape }
-	public enum RuntimePlatform { WindowsEditor, LinuxPlayer, Android, IPhonePlayer }
+	public enum KeyCode { Escape }
+	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-	public enum ScreenOrientation { Portrait, LandscapeLeft }
+	public enum ScreenOrientation { LandscapeLeft }
 
 	public static class Time
 	{
 		static float scale = 1f;
 		public static float deltaTime { get; internal set; }
-		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float fixedDeltaTime { get; } = 0.02f;
 		public static float timeScale { get { return scale; } set { scale = Math.Max(0f, value); } }
-		public static float time { get { return (float)Engine.scaledTime; } }
 		public static float timeSinceLevelLoad { get { return (float)Engine.levelTime; } }
 	}
 
@@ -49,7 +48,6 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
 		public static int touchCount { get { return touchList.Length; } }
 		public static Touch GetTouch(int index) { return touchList[index]; }
-		public static Touch[] touches { get { return (Touch[])touchList.Clone(); } }
 
 		internal static void EndFrame()
 		{
@@ -111,7 +109,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Host.Report("log", message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Host.Report("warning", message == null ? "Null" : message.ToString()); }
 		public static void LogError(object message) { Host.Report("error", message == null ? "Null" : message.ToString()); }
 		public static void LogException(Exception e)
 		{
@@ -120,7 +117,6 @@ namespace UnityEngine
 		}
 		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 
@@ -257,6 +253,8 @@ namespace UnityEngine.Hosting
 			if (!pressed && Input.keysHeld.Remove(key)) Input.keysUp.Add(key);
 		}
 		public static void Tilt(Vector3 acceleration) { Input.acceleration = acceleration; }
+		/// <summary>The UI object that the current event system has selected, as a tap on it would select it.</summary>
+		public static void Select(GameObject selected) { EventSystems.EventSystem.current.currentSelectedGameObject = selected; }
 
 		public static IEnumerable<GameObject> Objects { get { return Engine.objects; } }
 		/// <summary>An object outside the scene, as a prefab is: it gets no messages until instantiated.</summary>

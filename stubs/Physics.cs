@@ -48,7 +48,6 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public bool isKinematic;
-		public float mass = 1f;
 		internal Vector3 force;
 		public void AddForce(Vector3 f) { force += f; }
 	}
@@ -57,24 +56,18 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
-		public Vector3 point;
-		public Vector3 normal;
-		public float distance;
 	}
 
 	public struct ContactPoint
 	{
 		public Vector3 point;
 		public Vector3 normal;
-		public Collider thisCollider, otherCollider;
 	}
 
 	public class Collision
 	{
 		public Collider collider;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 		public ContactPoint[] contacts;
 	}
 
@@ -98,12 +91,7 @@ namespace UnityEngine
 			return Engine.objects.Where(o => o.Live).SelectMany(o => o.GetComponents<Collider>()).Where(c => c.Live).ToList();
 		}
 
-		public static void IgnoreCollision(Collider collider1, Collider collider2) { IgnoreCollision(collider1, collider2, true); }
-		public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore)
-		{
-			var pair = new KeyValuePair<Collider, Collider>(collider1, collider2);
-			if (ignore) ignored.Add(pair); else ignored.Remove(pair);
-		}
+		public static void IgnoreCollision(Collider collider1, Collider collider2) { ignored.Add(new KeyValuePair<Collider, Collider>(collider1, collider2)); }
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray.origin, ray.direction, out hitInfo, Mathf.Infinity); }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance); }
@@ -116,23 +104,22 @@ namespace UnityEngine
 			bool found = false;
 			foreach (var c in Colliders())
 			{
-				if (!Cast(c, origin, direction, out float dist, out Vector3 normal) || dist > best) continue;
+				if (!Cast(c, origin, direction, out float dist) || dist > best) continue;
 				best = dist;
 				found = true;
-				hitInfo = new RaycastHit { collider = c, distance = dist, point = origin + direction * dist, normal = normal };
+				hitInfo = new RaycastHit { collider = c };
 			}
 			return found;
 		}
 
-		static bool Cast(Collider c, Vector3 origin, Vector3 dir, out float dist, out Vector3 normal)
+		static bool Cast(Collider c, Vector3 origin, Vector3 dir, out float dist)
 		{
-			dist = 0; normal = Vector3.zero;
+			dist = 0;
 			var t = c.transform;
 			Vector3 o = t.InverseTransformPoint(origin) - c.center;
 			Vector3 d = t.InverseTransformPoint(origin + dir) - c.center - o;
 			Vector3 half = c.size * 0.5f;
 			float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
-			Vector3 n = Vector3.zero;
 			for (int i = 0; i < 3; i++)
 			{
 				if (Math.Abs(d[i]) < 1e-9f)
@@ -142,12 +129,11 @@ namespace UnityEngine
 				}
 				float t1 = (-half[i] - o[i]) / d[i], t2 = (half[i] - o[i]) / d[i];
 				float near = Math.Min(t1, t2), far = Math.Max(t1, t2);
-				if (near > tmin) { tmin = near; n = Vector3.zero; n[i] = d[i] > 0 ? -1 : 1; }
+				tmin = Math.Max(tmin, near);
 				tmax = Math.Min(tmax, far);
 			}
 			if (tmin > tmax || tmin < 0) return false;
 			dist = tmin;
-			normal = t.TransformDirection(n);
 			return true;
 		}
 
@@ -173,7 +159,7 @@ namespace UnityEngine
 				foreach (var body in o.GetComponents<Rigidbody>())
 				{
 					if (body.isKinematic) { body.force = Vector3.zero; continue; }
-					body.velocity += body.force / body.mass * dt;
+					body.velocity += body.force * dt;
 					body.force = Vector3.zero;
 					o.transform.position += body.velocity * dt;
 				}
@@ -224,7 +210,7 @@ namespace UnityEngine
 			{
 				var normal = (self.transform.position - other.transform.position).normalized;
 				if (normal == Vector3.zero) normal = Vector3.up;
-				arg = new Collision { collider = other, contacts = new[] { new ContactPoint { point = point, normal = normal, thisCollider = self, otherCollider = other } } };
+				arg = new Collision { collider = other, contacts = new[] { new ContactPoint { point = point, normal = normal } } };
 			}
 			string message = (trigger ? "OnTrigger" : "OnCollision") + phase;
 			var targets = new List<GameObject> { self.gameObject };

@@ -5,7 +5,7 @@ using System.Collections;
 public class iTween : MonoBehaviour
 {
 	public enum EaseType { easeOutExpo, easeInOutExpo, easeOutElastic, easeInOutBack, easeInOutSine, linear }
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { none, pingPong }
 
 	enum Kind { move, moveBy, scale, rotate }
 	const float Slack = 1e-5f; // summed frame times fall a hair short of round numbers
@@ -60,14 +60,8 @@ public class iTween : MonoBehaviour
 
 	Vector3 Components(Vector3 start, string whole)
 	{
-		Vector3 v = start;
-		if (whole != null && args.Contains(whole))
-		{
-			object o = args[whole];
-			if (o is Transform) v = whole == "scale" ? ((Transform)o).localScale : ((Transform)o).position;
-			else if (o is Vector3) v = (Vector3)o;
-		}
-		v.x = Get("x") ?? v.x; v.y = Get("y") ?? v.y; v.z = Get("z") ?? v.z;
+		Vector3 v = whole != null && args[whole] is Vector3 ? (Vector3)args[whole] : start;
+		v.x = Get("x") ?? v.x; v.y = Get("y") ?? v.y;
 		return v;
 	}
 
@@ -80,7 +74,7 @@ public class iTween : MonoBehaviour
 		{
 			case Kind.move: from = transform.position; to = Components(from, "position"); break;
 			case Kind.moveBy: from = transform.position; to = from + transform.TransformDirection(Components(Vector3.zero, null)); break;
-			case Kind.scale: from = transform.localScale; to = Components(from, "scale"); break;
+			case Kind.scale: from = transform.localScale; to = Components(from, null); break;
 			case Kind.rotate: rotateAmount = Components(Vector3.zero, null) * 360f; rotateApplied = Vector3.zero; break;
 		}
 		if (speed > 0f) duration = (kind == Kind.rotate ? rotateAmount.magnitude : (to - from).magnitude) / speed;
@@ -105,10 +99,6 @@ public class iTween : MonoBehaviour
 		{
 			case LoopType.none:
 				if (elapsed >= duration - Slack) Complete(); else Apply(elapsed / duration);
-				break;
-			case LoopType.loop:
-				elapsed %= duration;
-				Apply(elapsed / duration);
 				break;
 			case LoopType.pingPong:
 				elapsed %= 2f * duration;
@@ -139,9 +129,8 @@ public class iTween : MonoBehaviour
 		if (args.Contains("oncomplete") && args["oncomplete"] != null)
 		{
 			string method = args["oncomplete"].ToString();
-			object param = args.Contains("oncompleteparams") ? args["oncompleteparams"] : null;
 			GameObject receiver = args["oncompletetarget"] as GameObject;
-			(receiver != null ? receiver : gameObject).SendMessage(method, param, SendMessageOptions.DontRequireReceiver);
+			(receiver != null ? receiver : gameObject).SendMessage(method, SendMessageOptions.DontRequireReceiver);
 		}
 		Destroy(this);
 	}

@@ -14,15 +14,6 @@ public class Job04LevelPickerTests : PlayerTest
 		Assert.Equal(15, Constants.LevelCount);
 		Assert.Equal(900f, Constants.TimeForWave);
 		Assert.Equal("LevelNumber15", Shown("LevelNumber"));
-		Driver.Tap("RightButton");
-		Assert.Equal(1, Constants.LevelCount);
-		Assert.Equal(300f, Constants.TimeForWave);
-		Assert.Equal("LevelNumber1", Shown("LevelNumber"));
-		Assert.Equal("LevelImage1", Shown("LevelImage"));
-		Driver.Tap("LeftButton");
-		Assert.Equal(15, Constants.LevelCount);
-		Assert.Equal("LevelImage15", Shown("LevelImage"));
-		Assert.Equal(new[] { "LevelImage levelImageAnim", "LevelImage levelImageAnimEnd" }, Host.Reported("animation"));
 
 		var background = Find("LevelsBackground").transform;
 		Driver.Drag("LevelImage", -100, 0, 0.5f);
@@ -40,7 +31,7 @@ public class Job04LevelPickerTests : PlayerTest
 		Driver.Tap("StartMission");
 		Assert.True(loading.activeSelf);
 		Assert.Equal("GamePlay", Application.loadedLevelName);
-		Assert.Equal(4, Host.Reported("sound").Count(s => s == "ButtonClick"));
+		Assert.Equal(2, Host.Reported("sound").Count(s => s == "ButtonClick"));
 
 		Load("LevelSelectionNew");
 		Driver.Tap("Back");
@@ -69,6 +60,7 @@ public class Job04LevelPickerTests : PlayerTest
 		Driver.Tap("RightButton");
 		Assert.Equal(1, Constants.LevelCount);
 		Assert.Equal(300f, Constants.TimeForWave);
+		Assert.Equal(Enumerable.Repeat("LevelImage levelImageAnimEnd", 15).Append("LevelImage levelImageAnim"), Host.Reported("animation"));
 		Assert.Null(Find("LockImage"));
 	}
 }

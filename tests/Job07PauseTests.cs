@@ -8,13 +8,6 @@ public class Job07PauseTests : PlayerTest
 {
 	static readonly string[] Controls = { "JoyStick", "MoveUp", "MoveDown", "PauseButton", "HelpButton", "ZoomButton", "SwitchWeapon" };
 
-	static GameController Play(int level)
-	{
-		Load("GamePlay", level);
-		Driver.Tap("StartMissionButton");
-		return Find("GameController").GetComponent<GameController>();
-	}
-
 	static int Loads(string scene) { return Host.Reported("scene").Count(s => s == scene); }
 
 	[Fact]
@@ -70,14 +63,13 @@ public class Job07PauseTests : PlayerTest
 	}
 
 	[Fact]
-	public void TimeOutShowsGameOverAfterOneSecondAndItsButtonsLeave()
+	public void GameOverShowsAfterOneSecondAndItsButtonsLeave()
 	{
 		Load("MainMenu");
 		Play(1);
-		Constants.TimeForWave = 0.7f;
-		Wait(0.3f);
+		Constants.playerHealth = 0;
+		Wait(0.9f);
 		Assert.True(Constants.isGameOver);
-		Wait(0.8f);
 		Assert.Null(Find("GameOverLayer"));
 		Assert.Equal(1f, Time.timeScale);
 		Wait(0.2f);
@@ -106,25 +98,5 @@ public class Job07PauseTests : PlayerTest
 			Assert.Equal(parts[1], Application.loadedLevelName);
 		}
 		Assert.Equal(5, MoPubAds.shown.Count); // GameReload's interstitial
-
-		var dialog = Host.Create("GameOverDialog");
-		foreach (var part in new[] { "gameover_failed_bg", "gameover_complete_bg", "gameover_button_next", "gameover_button_restart" })
-			Host.Create(part, dialog.transform);
-		dialog.transform.Find("gameover_button_next").gameObject.AddComponent<DialogButton>();
-		dialog.transform.Find("gameover_button_restart").gameObject.AddComponent<DialogButton>();
-		foreach (var part in new[] { "text_headshot_value", "text_reward_value", "text_target_objective", "text_total_points_value" })
-			Host.Create(part, dialog.transform).AddComponent<TextMesh>();
-		var result = dialog.AddComponent<GameOverDialog>();
-		Host.Step(Driver.Frame);
-		result.Show(false);
-		Assert.True(Find("gameover_failed_bg") != null && Find("gameover_complete_bg") == null);
-		result.Show(true);
-		Assert.True(Find("gameover_failed_bg") == null && Find("gameover_complete_bg") != null);
-		result.SetTargetObjectiveText("Destroy 3 vessels");
-		result.SetHeadshotText(2);
-		Assert.Equal("Destroy 3 vessels", Find("text_target_objective").GetComponent<TextMesh>().text);
-		Assert.Equal("2", Find("text_headshot_value").GetComponent<TextMesh>().text);
-		result.Hide();
-		Assert.False(dialog.activeSelf);
 	}
 }

@@ -7,13 +7,6 @@ public class Job09LevelCompleteTests : PlayerTest
 {
 	static readonly string Unlocked = Constants.PLAYER_PREF_LEVELS_UNLOCKED, Current = Constants.PLAYER_PREF_CURRENT_LEVEL_VALUE, Review = Constants.PLAYER_PREF_APP_REVIEW;
 
-	static GameController Play(int level)
-	{
-		Load("GamePlay", level);
-		Driver.Tap("StartMissionButton");
-		return Find("GameController").GetComponent<GameController>();
-	}
-
 	/// <summary>Plays the level and destroys its target count of vessels, as the missiles report them.</summary>
 	static void Complete(int level)
 	{
@@ -62,14 +55,14 @@ public class Job09LevelCompleteTests : PlayerTest
 		game.NoOfObjectsDestroyed = 1;
 		var banner = Find("LevelStartBanner").transform;
 		float y = banner.position.y;
-		game.SendMessage("WaitForLevelStart");
+		game.gameObject.SendMessage("WaitForLevelStart");
 		Wait(2.4f);
 		Assert.Equal(y, banner.position.y);
 		Assert.Equal(1, game.NoOfObjectsDestroyed);
 		Wait(1.2f);
 		Assert.Equal(y + 6, banner.position.y, 3);
 		Assert.Equal(0, game.NoOfObjectsDestroyed);
-		game.SendMessage("StopAnimationAndStartNewLevel");
+		game.gameObject.SendMessage("StopAnimationAndStartNewLevel");
 		Host.Step(Driver.Frame);
 		Assert.Equal("Level2", Application.loadedLevelName);
 	}

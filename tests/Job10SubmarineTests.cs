@@ -3,17 +3,16 @@ using Xunit;
 
 public class Job10SubmarineTests : PlayerTest
 {
-	static Transform Play()
+	static Transform Sub()
 	{
-		Load("GamePlay");
-		Driver.Tap("StartMissionButton");
+		Play();
 		return Find("PlayerPlane").transform;
 	}
 
 	[Fact]
 	public void JoystickDrivesTurnsAndSetsTheFan()
 	{
-		var sub = Play();
+		var sub = Sub();
 		var fan = Find("Fan").GetComponent<FanRotationScript>();
 		Driver.Drag("JoyStickKnob", 0, 60, 1);
 		float z = sub.position.z;
@@ -30,7 +29,7 @@ public class Job10SubmarineTests : PlayerTest
 	[Fact]
 	public void HeightStopsAt84And23AndWaterShowsOnlyAtOrBelow68()
 	{
-		var sub = Play();
+		var sub = Sub();
 		var move = sub.GetComponent<submarinemovement>();
 		Driver.Hold("MoveUp", 2);
 		Assert.InRange(sub.position.y, 84, 84.11f);
@@ -51,12 +50,12 @@ public class Job10SubmarineTests : PlayerTest
 	{
 		Play();
 		var fan = Find("Fan").transform;
-		var before = fan.localRotation;
+		float before = fan.localEulerAngles.z;
 		Wait(0.05f);
-		Assert.NotEqual(0, Quaternion.Angle(before, fan.localRotation), 1);
+		Assert.NotEqual(before, fan.localEulerAngles.z, 1);
 		Driver.Tap("PauseButton");
-		before = fan.localRotation;
+		before = fan.localEulerAngles.z;
 		Wait(1);
-		Assert.Equal(0, Quaternion.Angle(before, fan.localRotation), 1);
+		Assert.Equal(before, fan.localEulerAngles.z, 1);
 	}
 }

@@ -11,8 +11,7 @@ public class Job11PeriscopeTests : PlayerTest
 	static void Play(bool zoom)
 	{
 		Constants.isCameraSwitch = Constants.isMachineGunSelected = false; // as at an app start
-		Load("GamePlay");
-		Driver.Tap("StartMissionButton");
+		Play();
 		if (zoom) Driver.Tap("ZoomButton");
 	}
 
@@ -44,11 +43,11 @@ public class Job11PeriscopeTests : PlayerTest
 	{
 		Play(true);
 		var scope = Find("Periscope").transform;
-		var system = new GameObject("EventSystem").AddComponent<EventSystem>();
-		system.SetSelectedGameObject(Find("HudControls").GetComponent<PauseScript>().Slider);
+		new GameObject("EventSystem").AddComponent<EventSystem>();
+		Host.Select(Find("HudControls").GetComponent<PauseScript>().Slider);
 		Driver.Drag("ZoomImage", 300, 2000, 1);
-		Assert.Equal(Quaternion.identity, scope.localRotation);
-		system.SetSelectedGameObject(null);
+		Assert.Equal(Vector3.zero, scope.localEulerAngles);
+		Host.Select(null);
 		Driver.Drag("ZoomImage", 300, 2000, 1);
 		Driver.Hold("ZoomImage", 2);
 		Assert.Equal(30, scope.localEulerAngles.x, 1);

@@ -7,11 +7,10 @@ public class Job12FiringTests : PlayerTest
 {
 	static int Count(string kind, string name) { return Host.Reported(kind).Count(s => s == name); }
 
-	static void Play(int level = 1)
+	static void PlayZoomed(int level = 1)
 	{
 		Constants.isCameraSwitch = Constants.isMachineGunSelected = false; // as at an app start
-		Load("GamePlay", level);
-		Driver.Tap("StartMissionButton");
+		Play(level);
 		Driver.Tap("ZoomButton");
 		Wait(2);
 	}
@@ -19,7 +18,7 @@ public class Job12FiringTests : PlayerTest
 	[Fact]
 	public void AMissileLocksOnAndSinksTheVesselAhead()
 	{
-		Play();
+		PlayZoomed();
 		var yacht = Find("Yacht1");
 		Driver.Tap("FireButton");
 		Assert.Equal(1, Count("sound", "MissileLaunch"));
@@ -36,7 +35,7 @@ public class Job12FiringTests : PlayerTest
 	[Fact]
 	public void MissilesFireEvery2SecondsAndBulletsEveryFifth()
 	{
-		Play(10);
+		PlayZoomed(10);
 		Driver.Hold("FireButton", 4.5f);
 		Assert.Equal(3, Count("sound", "MissileLaunch"));
 		Driver.Tap("SwitchWeapon");
@@ -52,7 +51,7 @@ public class Job12FiringTests : PlayerTest
 	[Fact]
 	public void CrossHairIsRedOverAVesselAndGreenOverNothing()
 	{
-		Play();
+		PlayZoomed();
 		Driver.Tap("SwitchWeapon");
 		var cross = Find("CrossHair").GetComponent<SpriteRenderer>();
 		Assert.Equal("CrossHairRed", cross.sprite.name);
@@ -71,7 +70,7 @@ public class Job12FiringTests : PlayerTest
 	[Fact]
 	public void AMissileDropsItsLockPast60DegreesAndOneThatHitsNothingIsGoneAfter20s()
 	{
-		Play();
+		PlayZoomed();
 		var yacht = Find("Yacht1");
 		Driver.Tap("FireButton");
 		var missile = Find("Missile(Clone)").GetComponent<MissileTrajectory>();

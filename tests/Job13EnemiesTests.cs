@@ -5,26 +5,20 @@ using Xunit;
 
 public class Job13EnemiesTests : PlayerTest
 {
-	static Transform Play(int level = 1)
-	{
-		Load("GamePlay", level);
-		Driver.Tap("StartMissionButton");
-		return Find("PlayerPlane").transform;
-	}
-
 	static int HeliMissiles() { return Host.Objects.Count(o => o.name == "HeliMissile(Clone)"); }
 
 	[Fact]
 	public void VesselsPatrolAndTheHelicopterHitsASurfacedSubmarine()
 	{
-		var sub = Play();
+		Play();
+		var sub = Find("PlayerPlane").transform;
 		var yacht = Find("Yacht1").transform;
 		var start = yacht.position;
 		var heli = Find("Helicopter");
 		Driver.Hold("MoveUp", 1);
 		Assert.False(heli.GetComponent<Way_Points>().enabled);
 		Assert.True(Vector3.Distance(yacht.position, start) > 5);
-		Assert.InRange(Vector3.Angle(heli.transform.forward, sub.position - heli.transform.position), 0, 1);
+		Assert.InRange(Vector3.Dot(heli.transform.forward, (sub.position - heli.transform.position).normalized), 0.9998f, 1.0001f);
 		Wait(8);
 		Assert.Equal(95, Constants.playerHealth);
 		Assert.Equal(0.95f, Find("HealthBar").transform.localScale.x, 3);
@@ -35,7 +29,8 @@ public class Job13EnemiesTests : PlayerTest
 	[Fact]
 	public void TheHelicopterHoldsFireBelow83AndOutOfRange()
 	{
-		var sub = Play();
+		Play();
+		var sub = Find("PlayerPlane").transform;
 		var heli = Find("Helicopter");
 		Wait(8);
 		Assert.True(heli.GetComponent<Way_Points>().enabled);
@@ -49,7 +44,8 @@ public class Job13EnemiesTests : PlayerTest
 	[Fact]
 	public void ShipsFireWithin700()
 	{
-		var sub = Play(3);
+		Play(3);
+		var sub = Find("PlayerPlane").transform;
 		Wait(8);
 		Assert.Equal(95, Constants.playerHealth);
 		sub.position = new Vector3(0, 80, -800);

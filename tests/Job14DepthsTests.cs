@@ -10,8 +10,7 @@ public class Job14DepthsTests : PlayerTest
 
 	static Transform Dive()
 	{
-		Load("GamePlay");
-		Driver.Tap("StartMissionButton");
+		Play();
 		Driver.Hold("MoveDown", 1);
 		return Find("PlayerPlane").transform;
 	}
@@ -48,8 +47,7 @@ public class Job14DepthsTests : PlayerTest
 	[Fact]
 	public void RammingABoatIsFatalToo()
 	{
-		Load("GamePlay");
-		Driver.Tap("StartMissionButton");
+		Play();
 		var yacht = Find("Yacht1");
 		Driver.Drag("JoyStickKnob", 0, 300, 6);
 		Assert.True(yacht == null);

@@ -5,41 +5,6 @@ using Xunit;
 
 public class Job15PlaneTests : HostTest
 {
-	/// <summary>A GameController on level 1 with every object it switches on or off.</summary>
-	internal static GameController Controller()
-	{
-		Constants.LevelCount = 1;
-		var gc = Host.Create("GameController").AddComponent<GameController>();
-		foreach (var f in typeof(GameController).GetFields())
-			if (f.FieldType == typeof(GameObject)) f.SetValue(gc, Host.Create("GC " + f.Name));
-			else if (f.FieldType == typeof(GameObject[])) f.SetValue(gc, new[] { Host.Create("GC " + f.Name) });
-		return gc;
-	}
-
-	/// <summary>An object at a place, with a box collider when a size is given.</summary>
-	internal static GameObject Put(string name, float x, float y, float z, float box = 0, bool trigger = false)
-	{
-		var go = Host.Create(name);
-		go.transform.position = new Vector3(x, y, z);
-		if (box <= 0) return go;
-		var c = go.AddComponent<Collider>();
-		c.size = Vector3.one * box;
-		c.isTrigger = trigger;
-		return go;
-	}
-
-	internal static void Near(Vector3 expected, Vector3 actual, float tolerance = 0.001f)
-	{
-		Assert.True(Vector3.Distance(expected, actual) < tolerance, "expected " + expected + ", got " + actual);
-	}
-
-	internal static void SoundManager()
-	{
-		var sound = Host.Create("SoundManager");
-		sound.AddComponent<AudioSource>();
-		sound.AddComponent<SoundManagerScript>().BlastSound = Host.Clip("blast");
-	}
-
 	[Fact]
 	public void ThrottleFliesTiltSteersAfterTakeoffAndACrashEndsTheGame()
 	{
@@ -55,7 +20,7 @@ public class Job15PlaneTests : HostTest
 		var flames = new GameObject[4];
 		for (int i = 0; i < 4; i++) flames[i] = Make("Flame" + i);
 		var flight = plane.AddComponent<FlightScript>();
-		flight.Obj = plane.rigidbody;
+		flight.Obj = plane.GetComponent<Rigidbody>();
 		flight.PlaneObject = plane.transform;
 		flight.slider = throttle;
 		flight.Fire1 = flames[0]; flight.Fire2 = flames[1]; flight.SlowFlame1 = flames[2]; flight.SlowFlame2 = flames[3];
@@ -75,7 +40,7 @@ public class Job15PlaneTests : HostTest
 		Assert.True(flames[0].activeSelf && flames[3].activeSelf);
 		Assert.Equal(new Vector3(0, 40, 2), plane.transform.position);
 		Host.Run(2.9f);
-		Assert.True(plane.transform.rotation == Quaternion.identity);
+		Assert.Equal(Vector3.zero, plane.transform.eulerAngles);
 		Host.Run(2f);
 		Assert.False(flames[0].activeSelf);
 		Assert.True(flames[2].activeSelf);

@@ -2,7 +2,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
-using static Job15PlaneTests;
 
 public class Job16FighterTests : HostTest
 {

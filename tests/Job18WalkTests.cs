@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Hosting;
-using static Job15PlaneTests;
 using Xunit;
 
 // An orthographic camera at z -10 shows 48 pixels a unit, the knob resting at the screen centre.
@@ -45,10 +44,10 @@ public class Job18WalkTests : HostTest
 		Drag(At(1.8f, 2.4f), phase: TouchPhase.Ended);
 		Assert.Equal(Vector3.zero, knob.transform.position);
 		var stop = man.transform.position;
-		var heading = man.transform.rotation;
+		var heading = man.transform.eulerAngles;
 		Host.Run(0.5f);
 		Assert.Equal(0, Flat(man.transform.position, stop), 0.001);
-		Assert.True(man.transform.rotation == heading);
+		Assert.Equal(heading, man.transform.eulerAngles);
 
 		Drag(At(0, 0), phase: TouchPhase.Began);
 		Drag(At(0, -2));

@@ -51,7 +51,7 @@ public class Job19AnimalTests : HostTest
 		Assert.Equal(280, a.transform.eulerAngles.y, 0.01);
 		Assert.Equal(245, b.transform.eulerAngles.y, 0.01);
 		Host.Step();
-		Assert.True(deer.rigidbody.isKinematic);
+		Assert.True(deer.GetComponent<Rigidbody>().isKinematic);
 		Assert.Contains("DeerModel idle stopped", Host.Reported("animation"));
 		foreach (var played in new[] { "LION run", "ZEBRA galop", "Fox run_fast" }) Assert.Contains(played, Host.Reported("animation"));
 		Host.Run(2.5f);

@@ -2,7 +2,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
-using static Job15PlaneTests;
 
 // The HUD camera is orthographic at z -10: 48 pixels a unit, the origin at the screen centre.
 public class Job21WidgetTests : HostTest
@@ -33,7 +32,7 @@ public class Job21WidgetTests : HostTest
 
 	static void Click(Rect r)
 	{
-		var at = new Vector2(r.center.x, Screen.height - r.center.y);
+		var at = new Vector2(r.x + r.width / 2, Screen.height - r.y - r.height / 2);
 		foreach (var down in new[] { true, false })
 		{
 			Host.Mouse(0, down, at);
