@@ -1,6 +1,7 @@
 // Stand-in for Unity's physics (UnityEngine): colliders are boxes, axis-aligned in their object's
 // local units; raycasts, sphere overlaps, rigidbody motion on fixed steps, and the trigger and
-// collision messages sent when colliders come to overlap or part. No forces between bodies.
+// collision messages sent when colliders come to overlap or part; a character controller's fall
+// stops on top of a solid collider. No forces between bodies.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,14 +34,32 @@ namespace UnityEngine
 	public class CharacterController : Collider
 	{
 		float fallSpeed;
+		bool grounded;
 		public CharacterController() { size = new Vector3(1, 2, 1); }
-		public void Move(Vector3 motion) { transform.position += motion; }
-		/// <summary>Moves at the given speed per second on the ground plane, falling under gravity.</summary>
+		/// <summary>Moves by the vector given; a fall stops on top of the highest solid collider that it passes into.</summary>
+		public void Move(Vector3 motion)
+		{
+			WorldBounds(out Vector3 before, out _);
+			transform.position += motion;
+			WorldBounds(out Vector3 min, out Vector3 max);
+			float top = float.NegativeInfinity;
+			if (motion.y < 0)
+				foreach (var c in Physics.Colliders())
+				{
+					if (c.isTrigger || c.gameObject == gameObject) continue;
+					c.WorldBounds(out Vector3 cmin, out Vector3 cmax);
+					if (min.x < cmax.x && max.x > cmin.x && min.z < cmax.z && max.z > cmin.z && cmax.y <= before.y + 1e-3f && cmax.y > min.y) top = Math.Max(top, cmax.y);
+				}
+			grounded = top > float.NegativeInfinity;
+			if (grounded) transform.position += Vector3.up * (top - min.y);
+		}
+		/// <summary>Moves at the given speed per second on the ground plane, falling under gravity until it lands.</summary>
 		public bool SimpleMove(Vector3 speed)
 		{
 			fallSpeed += Physics.gravity.y * Time.deltaTime;
 			Move(new Vector3(speed.x, 0, speed.z) * Time.deltaTime + Vector3.up * fallSpeed * Time.deltaTime);
-			return false;
+			if (grounded) fallSpeed = 0;
+			return grounded;
 		}
 	}
 
@@ -86,7 +105,7 @@ namespace UnityEngine
 			public int GetHashCode(KeyValuePair<Collider, Collider> p) { return p.Key.GetHashCode() ^ p.Value.GetHashCode(); }
 		}
 
-		static List<Collider> Colliders()
+		internal static List<Collider> Colliders()
 		{
 			return Engine.objects.Where(o => o.Live).SelectMany(o => o.GetComponents<Collider>()).Where(c => c.Live).ToList();
 		}

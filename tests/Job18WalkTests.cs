@@ -54,13 +54,35 @@ public class Job18WalkTests : HostTest
 		Host.Run(0.5f);
 		var moved = man.transform.position - stop;
 		Assert.Equal(-10 * 31 / 60f, Vector3.Dot(new Vector3(moved.x, 0, moved.z), man.transform.forward), 0.05);
+	}
+
+	[Fact]
+	public void RunnerWalksOnItsFloorSeesAHurdleStandingThereAndFallsOnceItIsGone()
+	{
+		var knob = Knob();
+		knob.AddComponent<JoyStick>().cameraObject = GameObject.Find("JoyCamera");
+		var floor = Put("Floor", 0, -101, -50, 200);
+		var man = Put("Man", 0, 0, -50);
+		var runner = man.AddComponent<JoyStickCharacter>();
+		runner.moveJoystickObject = knob;
+		Host.Step();
+		Drag(At(0, 0), phase: TouchPhase.Began);
+		Drag(At(3, 4));
+		Host.Run(4f);
+		Assert.Equal(0, man.transform.position.y, 0.001);
+		Assert.Equal(0.9 * 241 % 360, man.transform.eulerAngles.y, 0.1);
+		Assert.InRange(Flat(man.transform.position, new Vector3(0, 0, -50)), 10f, 30f);
 
 		var ahead = man.transform.position + new Vector3(-5, 2, 0) + man.transform.forward * 4;
-		var hurdle = Put("Hurdle", ahead.x, ahead.y, ahead.z, 2);
+		var hurdle = Put("Hurdle", ahead.x, 1, ahead.z, 4);
 		hurdle.tag = "Hurdle";
-		Assert.True(man.GetComponent<JoyStickCharacter>().CheckRaycasting());
+		Assert.True(runner.CheckRaycasting());
 		hurdle.tag = "Untagged";
-		Assert.False(man.GetComponent<JoyStickCharacter>().CheckRaycasting());
+		Assert.False(runner.CheckRaycasting());
+
+		floor.SetActive(false);
+		Host.Run(0.25f);
+		Assert.InRange(man.transform.position.y, -20f, -5f);
 	}
 
 	[Fact]

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
@@ -6,22 +8,29 @@ using Xunit;
 public class Job22PathTests : HostTest
 {
 	[Fact]
-	public void CustomPathRunsThroughItsChildrensPoints()
+	public void CustomPathRunsThroughItsChildrensPointsAt40ASecond()
 	{
 		var path = Make("Path");
-		var points = new[] { new Vector3(0, 0, 0), new Vector3(10, 0, 0), new Vector3(10, 0, 10) };
+		var points = new[] { new Vector3(0, 0, 0), new Vector3(10, 0, 0), new Vector3(10, 0, 10), new Vector3(30, 0, 10), new Vector3(30, 0, 40), new Vector3(0, 0, 40), new Vector3(0, 5, 60) };
 		foreach (var p in points) Make("P", path.transform).transform.position = p;
 		var boat = Make("Boat");
+		boat.transform.position = new Vector3(0, 0, -30);
 		boat.AddComponent<CustomPath>().pathObject = path;
-		float nearest = 99;
-		for (int i = 0; i < 20; i++)
+		var steps = new List<float>();
+		var nearest = points.Select(p => 99f).ToArray();
+		for (int i = 0; i < 600; i++)
 		{
+			var from = boat.transform.position;
 			Host.Step();
-			nearest = Mathf.Min(nearest, Vector3.Distance(boat.transform.position, points[1]));
+			steps.Add(Vector3.Distance(from, boat.transform.position) * 60);
+			for (int k = 0; k < points.Length; k++) nearest[k] = Mathf.Min(nearest[k], Vector3.Distance(boat.transform.position, points[k]));
 		}
-		Assert.True(nearest < 0.5f, "passed " + nearest + " from the middle point");
-		Host.Run(0.5f);
-		Near(points[2], boat.transform.position);
+		Assert.InRange(steps.Max(), 99f, 100.01f);
+		var running = steps.Skip(60).TakeWhile(s => s > 20).ToList();
+		Assert.True(running.Count > 100);
+		Assert.All(running.Take(running.Count - 1), s => Assert.InRange(s, 39f, 41f));
+		Assert.All(nearest.Skip(2), d => Assert.True(d < 0.5f, "passed " + d + " from a point"));
+		Near(points[6], boat.transform.position);
 	}
 
 	static void Derivative(Func<float, Vector3> f, Func<float, Vector3> v)
