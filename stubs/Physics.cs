@@ -39,17 +39,17 @@ namespace UnityEngine
 		/// <summary>Moves by the vector given; a fall stops on top of the highest solid collider that it passes into.</summary>
 		public void Move(Vector3 motion)
 		{
-			WorldBounds(out Vector3 before, out _);
 			transform.position += motion;
+			grounded = false;
+			if (motion.y >= 0) return;
 			WorldBounds(out Vector3 min, out Vector3 max);
-			float top = float.NegativeInfinity;
-			if (motion.y < 0)
-				foreach (var c in Physics.Colliders())
-				{
-					if (c.isTrigger || c.gameObject == gameObject) continue;
-					c.WorldBounds(out Vector3 cmin, out Vector3 cmax);
-					if (min.x < cmax.x && max.x > cmin.x && min.z < cmax.z && max.z > cmin.z && cmax.y <= before.y + 1e-3f && cmax.y > min.y) top = Math.Max(top, cmax.y);
-				}
+			float before = min.y - motion.y, top = float.NegativeInfinity;
+			foreach (var c in Physics.Colliders())
+			{
+				if (c.isTrigger || c.gameObject == gameObject) continue;
+				c.WorldBounds(out Vector3 cmin, out Vector3 cmax);
+				if (min.x < cmax.x && max.x > cmin.x && min.z < cmax.z && max.z > cmin.z && cmax.y <= before + 1e-3f && cmax.y > min.y) top = Math.Max(top, cmax.y);
+			}
 			grounded = top > float.NegativeInfinity;
 			if (grounded) transform.position += Vector3.up * (top - min.y);
 		}
