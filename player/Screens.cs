@@ -221,12 +221,10 @@ public static class Screens
 		var missile = Missile("Missile");
 		var trajectory = missile.AddComponent<MissileTrajectory>();
 		trajectory.explosion = explosion;
-		trajectory.Speed = trajectory.SpeedMax = 4000;
 		trajectory.Noise = Vector3.zero;
 		var heliMissile = Missile("HeliMissile");
 		var handler = heliMissile.AddComponent<HeliMissileBulletHandler>();
 		handler.explosion = explosion;
-		handler.Speed = handler.SpeedMax = 4000;
 		handler.Noise = Vector3.zero;
 		var bullet = Show(Host.Prefab("Bullet"), "Bullet");
 		var mine = Show(Host.Prefab("Mine"), "Mine");

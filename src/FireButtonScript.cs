@@ -35,7 +35,7 @@ public class FireButtonScript : MonoBehaviour
 					 	// Spawn point is 4 units below and 10 ahead, in the player's local space.
 					 	Vector3 missileSpawnPos = new Vector3(0,-0.4f,1)*10;
 					missileSpawnPos = PlayerObject.transform.TransformPoint(missileSpawnPos);
-						GameObject missileObject = Instantiate(missile,missileSpawnPos ,transform.rotation) as GameObject;		
+						GameObject missileObject = Instantiate(missile,missileSpawnPos ,PlayerObject.transform.rotation) as GameObject;		
 	  					Physics.IgnoreCollision(missileObject.collider, collider);
 							
 						

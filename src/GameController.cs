@@ -188,9 +188,14 @@ public class GameController : MonoBehaviour
 
 	void OnEnable()
 	{
-		// Each enable adds the handler again and nothing here removes it, so a second enable would
-		// count every destroyed object twice.
+		// Each enable adds the handler and each disable removes it, so a destroyed controller is not
+		// called.
 		EventBroadcaster.ObjectDestroyedEventMsg += AddObjectDestroyed;
+	}
+
+	void OnDisable()
+	{
+		EventBroadcaster.ObjectDestroyedEventMsg -= AddObjectDestroyed;
 	}
 
 	void Update()
@@ -200,9 +205,8 @@ public class GameController : MonoBehaviour
 			GamePaused();
 		}
 		
-		// Completion is checked before failure and needs an exact match, so overshooting the
-		// target without ever equalling it never completes the level.
-		if(Constants.playerHealth > 0 && !Constants.IsLevelCompleted && NoOfObjectsDestroyed == TargetNoOfObjectsToDestroy)
+		// Completion is checked before failure; reaching or passing the target completes the level.
+		if(Constants.playerHealth > 0 && !Constants.IsLevelCompleted && NoOfObjectsDestroyed >= TargetNoOfObjectsToDestroy)
 		{
 			Debug.Log("Inside level completion checker");
 			// The flag is set before the coroutine starts so the next frames do not start it again

@@ -16,6 +16,12 @@ public class HealthBarManager : MonoBehaviour
 
 
 	}
+
+	void OnDestroy()
+	{
+		EventBroadcaster.HeliBulletEventMsg -= ManageHealthBarHeliBullet;
+		EventBroadcaster.MineHitCollisionEventMsg -= ManageHealthBarMineHit;
+	}
 	
 	// Update is called once per frame
 	void Update () 

@@ -30,6 +30,7 @@ public class HeliMissileBulletHandler : MonoBehaviour
 	void Start () 
 	{
 		Submarine = GameObject.Find ("PlayerPlane");
+		Destroy(gameObject, LifeTime);
 	}
 	
 	// Update is called once per frame
@@ -46,7 +47,7 @@ public class HeliMissileBulletHandler : MonoBehaviour
 		Debug.Log(string.Empty);
 		// Velocity is set fresh every physics step, then random Noise is added, so the noise
 		// jitters the missile rather than piling up.
-		rigidbody.velocity = new Vector3(transform.forward.x * Speed * Time.fixedDeltaTime, transform.forward.y*Speed *Time.fixedDeltaTime, transform.forward.z*Speed *Time.fixedDeltaTime);
+		rigidbody.velocity = new Vector3(transform.forward.x * Speed, transform.forward.y*Speed, transform.forward.z*Speed);
 		rigidbody.velocity += new Vector3(UnityEngine.Random.Range(-Noise.x, Noise.x), UnityEngine.Random.Range(-Noise.y, Noise.y), UnityEngine.Random.Range(-Noise.z, Noise.z));
 		// Speed rises by SpeedMult per second until it reaches SpeedMax; with the defaults of 80
 		// and 80 it stays constant.

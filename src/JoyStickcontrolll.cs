@@ -11,8 +11,8 @@ public class JoyStickcontrolll : MonoBehaviour
 	private Vector3 oldPosition;
 	public float radius = 3f;
 	/// <summary>
-	/// Id of the grabbing finger, or -1 when none; only that finger's Moved and Ended phases move
-	/// the knob.
+	/// Id of the grabbing finger, or -1 when none; only that finger's Moved, Ended and Canceled
+	/// phases move the knob.
 	/// </summary>
 	private float fingerId = -1;//For Device Touch
 	public GameObject cameraObject;
@@ -72,7 +72,7 @@ public class JoyStickcontrolll : MonoBehaviour
 					/*for touch move*/
 					
 					/*for touch end*/
-					if(Input.GetTouch(i).phase == TouchPhase.Ended)
+					if(Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
 					{
 						if(Input.GetTouch(i).fingerId == fingerId)
 						{

@@ -76,12 +76,12 @@ public class MissileTrajectory : MonoBehaviour {
 		
 		Debug.Log(string.Empty);
 		
-		// Speed is multiplied by fixedDeltaTime, so Speed 80 with the default 0.02 s step gives a
-		// forward velocity of 1.6 units per second, next to noise of up to 20 per axis.
+		// Speed is in units per second, so Speed 80 gives a forward velocity of 80, next to noise of
+		// up to 20 per axis.
 		rigidbody.velocity = new Vector3(
-			transform.forward.x * this.Speed * Time.fixedDeltaTime, 
-			transform.forward.y * this.Speed * Time.fixedDeltaTime, 
-			transform.forward.z * this.Speed * Time.fixedDeltaTime
+			transform.forward.x * this.Speed, 
+			transform.forward.y * this.Speed, 
+			transform.forward.z * this.Speed
 		);
 		rigidbody.velocity += new Vector3(
 			UnityEngine.Random.Range(-Noise.x, Noise.x),

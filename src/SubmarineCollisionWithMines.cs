@@ -28,8 +28,10 @@ public class SubmarineCollisionWithMines : MonoBehaviour {
 						// null and this throws.
 						GameObject.Find ("Broadcaster").SendMessage ("MineHitCollision");
 						GameObject.Find ("SoundManager").SendMessage ("Play_Blast_Sound");
-						// Only the first explosion has a timed Destroy.
+						// Each explosion is removed after 5 seconds.
 						Destroy(explosion_cloned,5f);
+						Destroy(explosion_cloned1,5f);
+						Destroy(explosion_cloned2,5f);
 						Destroy(collision.collider.gameObject);
 				}
 
@@ -44,6 +46,8 @@ public class SubmarineCollisionWithMines : MonoBehaviour {
 						GameObject.Find ("Broadcaster").SendMessage ("MineHitCollision");
 						GameObject.Find ("SoundManager").SendMessage ("Play_Blast_Sound");
 						Destroy(explosion_cloned,5f);
+						Destroy(explosion_cloned1,5f);
+						Destroy(explosion_cloned2,5f);
 						Destroy(collision.collider.gameObject);
 				}
 

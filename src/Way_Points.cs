@@ -119,9 +119,13 @@ public class Way_Points : MonoBehaviour {
 				// A node counts as reached within 2 units.
 				if((transform.position- path.nodes[currentNodeIndex].transform.position).magnitude < 2)
 				{
-						
+					// A non-circular path ends at its last node, and following stops there.
+					if(!path.isCircular && currentNodeIndex == path.nodes.Length-1)
+					{
+						follow = false;
+						return;
+					}
 					currentNodeIndex++;				
-					// On a non-circular path, passing the last node indexes past the end of nodes.
 					objectToMoveTowards = path.nodes[currentNodeIndex];
 				}
 

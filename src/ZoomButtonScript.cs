@@ -49,9 +49,9 @@ public class ZoomButtonScript : MonoBehaviour {
 
 
 
-		// Re-shows fire and switch buttons each frame in zoom once help closes, undoing the hide
-		// above.
-		if(!Constants.ishelpon && Constants.isGameZoom )
+		// Re-shows fire and switch buttons each frame in zoom once help closes, but not after game
+		// over.
+		if(!Constants.ishelpon && Constants.isGameZoom && !Constants.isGameOver)
 		{FireButton.SetActive(true);
 			SwitchWeapon.SetActive(true);}
 
@@ -101,9 +101,11 @@ public class ZoomButtonScript : MonoBehaviour {
 						}
 						else
 						{
-							// Leaving zoom clears the machine-gun choice but not isCameraSwitch,
-							// so the next switch press may just flip it back.
+							// Leaving zoom clears the machine-gun choice and camera, so the next
+							// zoom starts on the missile view.
 							Constants.isMachineGunSelected =false;
+							Constants.isCameraSwitch =false;
+							MachineGunCamera.enabled =false;
 							Debug.Log("Coming here in else");
 							JoyStick.SetActive(true);
 							ZoomImage.SetActive(false);

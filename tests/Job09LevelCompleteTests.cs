@@ -68,17 +68,13 @@ public class Job09LevelCompleteTests : PlayerTest
 	}
 
 	[Fact]
-	public void CompletionNeedsTheExactTargetCountNotMore()
+	public void TwoTargetsDestroyedInOneFramePastTheCountCompleteTheLevel()
 	{
 		var game = Play(2);
-		game.NoOfObjectsDestroyed = game.TargetNoOfObjectsToDestroy + 1;
-		Wait(1);
-		Assert.False(Constants.IsLevelCompleted);
-		Assert.False(Shown("LevelCompleteLayer"));
-		Assert.Equal(1f, Time.timeScale);
 		game.NoOfObjectsDestroyed = game.TargetNoOfObjectsToDestroy - 1;
-		Find("Broadcaster").SendMessage("ObjectDestroyed");
+		for (int i = 0; i < 2; i++) Find("Broadcaster").SendMessage("ObjectDestroyed");
 		Wait(0.6f);
+		Assert.True(Constants.IsLevelCompleted);
 		Assert.True(Shown("LevelCompleteLayer") || Shown("AppReviewLayer"));
 	}
 

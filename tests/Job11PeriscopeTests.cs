@@ -36,6 +36,14 @@ public class Job11PeriscopeTests : PlayerTest
 		Assert.Equal(60, front.fieldOfView);
 		Assert.Null(Find("FireButton"));
 		Assert.Null(Find("SwitchWeapon"));
+
+		Driver.Tap("ZoomButton");
+		Driver.Tap("SwitchWeapon");
+		Driver.Tap("ZoomButton");
+		Assert.True(back.enabled && !gun.enabled);
+		Driver.Tap("ZoomButton");
+		Driver.Tap("SwitchWeapon");
+		Assert.True(gun.enabled && Constants.isMachineGunSelected);
 	}
 
 	[Fact]

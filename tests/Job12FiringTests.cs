@@ -60,6 +60,23 @@ public class Job12FiringTests : PlayerTest
 		Assert.Equal("CrossHairGreen", cross.sprite.name);
 	}
 
+	[Fact]
+	public void TheFireButtonScriptLaunchesAlongThePlane()
+	{
+		PlayZoomed();
+		var plane = Find("PlayerPlane");
+		plane.transform.rotation = Quaternion.Euler(0, 40, 0);
+		var rocket = Host.Prefab("Rocket");
+		rocket.AddComponent<Collider>();
+		var fire = Find("FireButton").AddComponent<FireButtonScript>();
+		fire.HUDCamera = Find("HudCamera").GetComponent<Camera>();
+		fire.missile = rocket;
+		fire.PlayerObject = plane;
+		Driver.Tap("FireButton");
+		var launched = Host.Objects.First(o => o.name == "Rocket(Clone)").transform;
+		Assert.Equal(40, launched.eulerAngles.y, 0.01);
+	}
+
 	// Puts the target 100 ahead at the given angle off the missile's nose, for a frame.
 	static void Off(Transform missile, GameObject target, float degrees)
 	{

@@ -56,6 +56,18 @@ public class Job13EnemiesTests : PlayerTest
 	}
 
 	[Fact]
+	public void AReloadedSceneLeavesNoHandlerOfTheOldOneOnTheBroadcaster()
+	{
+		Play();
+		Play();
+		foreach (var name in new[] { "ObjectDestroyedEventMsg", "HeliBulletEventMsg", "MineHitCollisionEventMsg" })
+		{
+			var handlers = (System.Delegate)typeof(EventBroadcaster).GetField(name, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+			Assert.Single(handlers.GetInvocationList());
+		}
+	}
+
+	[Fact]
 	public void TheGameIsOverAt0Health()
 	{
 		Play();
