@@ -38,10 +38,10 @@ public static class CRSpline
         int numSections = pts.Length - 3;
 
         float totalLength = 0f;
-        // Holds the straight-line distance between every pair of neighbouring points, including
-        // the end ones, and totalLength is their sum.
+        // Holds the straight-line distance of each section, from pts[1] to pts[n+1], and totalLength
+        // is their sum; the end control points only shape the curve.
         var sectionLength = new float[ pts.Length - 1 ];
-        for ( int i = 0; i != sectionLength.Length; ++i )
+        for ( int i = 1; i <= numSections; ++i )
         {
             float len = (pts[i+1] - pts[i]).magnitude;
             sectionLength[i] = len;

@@ -8,6 +8,7 @@ public class CollisionScript : MonoBehaviour
 {
 
     bool isColliding;
+    int touching;
     Vector3 lastPosition;
 	// Use this for initialization
 	void Start ()
@@ -30,6 +31,7 @@ public class CollisionScript : MonoBehaviour
 
     void OnCollisionEnter(Collision collision)
     {
+        touching++;
         if (!isColliding)
             isColliding = true;
       
@@ -40,7 +42,8 @@ public class CollisionScript : MonoBehaviour
 
     void OnCollisionExit(Collision collisionInfo)
     {
-        if (isColliding)
+        // Snap-back lasts while any collider is still touched.
+        if (isColliding && --touching == 0)
             isColliding = false;
     }
 }

@@ -29,9 +29,9 @@ public class DeerMovementScript : MonoBehaviour
                 Transform deer = deers[i];
                 deer.GetChild(0).GetComponent<Animation>().Stop();
                 Vector3 pos = movePos[i];
-                // Distance is measured from this manager, not the deer. For example, 10 units at
-                // speed 2 gives a 5-second move.
-                float distance = Vector3.Distance(this.transform.position, pos);
+                // Distance is measured from the deer. For example, 10 units at speed 2 gives a
+                // 5-second move.
+                float distance = Vector3.Distance(deer.position, pos);
                 float speed = 2f;
                 // t = dist/speed
                 float timeForPath = distance/speed;

@@ -216,13 +216,13 @@ public class DialogButton : MonoBehaviour
 							
 							if(Physics.Raycast(r,out hit ,100))
 							{
-								// Click fires only when the release lands on the same transform,
-								// while Cancel fires whenever the ray hits any collider.
+								// Click and Cancel fire only when the release lands on the same
+								// transform, as on the mouse path.
 								if(TouchDown_Click_Event !=null && selected == hit.collider.transform)
 								{
 									TouchDown_Click_Event(transform.gameObject);
 								}
-								if(TouchCancel_Click_Event != null)
+								if(TouchCancel_Click_Event != null && selected == hit.collider.transform)
 								{
 									TouchCancel_Click_Event(transform.gameObject);
 								}
@@ -261,13 +261,12 @@ public class DialogButton : MonoBehaviour
 				
 			}
 			
-			// Drag tracking here compares names, so another collider with the same name keeps the
-			// button pressed.
+			// Drag tracking compares transforms, as on the touch path.
 			if( Input.GetMouseButton(0) && selected && !disabled)
 			{
 				if(Physics.Raycast(r, out hit,100))
 				{
-					if(selected.name == hit.collider.transform.name)
+					if(selected == hit.collider.transform)
 					{
 						if(isTouchDown)
 						{
@@ -301,8 +300,8 @@ public class DialogButton : MonoBehaviour
 						
 							if(Physics.Raycast(r,out hit,100))
 							{
-								// Unlike the touch path, Cancel here also requires the release to
-								// land on this button.
+								// As on the touch path, Cancel also requires the release to land
+								// on this button.
 								if(TouchDown_Click_Event != null && selected == hit.collider.transform)
 								{
 									TouchDown_Click_Event(transform.gameObject);

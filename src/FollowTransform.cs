@@ -11,6 +11,7 @@ public class FollowTransform : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
     {
+        thisTransform = transform;
 	}
 
     public void SetTarget(Transform obj)
@@ -25,8 +26,7 @@ public class FollowTransform : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // thisTransform is never assigned in this class, so this block runs only if it is set from
-        // outside.
+        // thisTransform is this object's own, set in Start.
         if (thisTransform != null)
         {
 

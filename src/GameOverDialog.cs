@@ -57,6 +57,7 @@ public class GameOverDialog : MonoBehaviour {
 	}
 
 	public void SetHeadshotText(int value) {
+		headshots = value;
 		text_headshot_value.text = value + string.Empty;
 	}
 

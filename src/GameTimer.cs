@@ -22,7 +22,7 @@ public class GameTimer : MonoBehaviour {
 
 	Rect timebar_rect;
 
-	public GameTimer() {
+	void Awake() {
 		texture_gameplay_timebar_clock = (Texture2D) Resources.Load("GamePlay/timebar_clock", typeof(Texture2D));
 		texture_gameplay_timebar = (Texture2D) Resources.Load("GamePlay/timebar", typeof(Texture2D));
 		texture_gameplay_timerbar_back = (Texture2D) Resources.Load("GamePlay/timebar_back", typeof(Texture2D));

@@ -61,11 +61,11 @@ public class Gorrila : MonoBehaviour
 		
 		Vector3 forward = transform.TransformDirection(Vector3.forward);
 		
-		// Moves by a fixed amount per frame with no deltaTime, so speed depends on frame rate.
+		// Moves finalSpeed units a second, whatever the frame rate.
 		if(moveJoystick.GetPosition().y < 0)
-			character.Move(forward * -finalSpeed);
+			character.Move(forward * -finalSpeed * Time.deltaTime);
 		else
-			character.Move(forward * finalSpeed);
+			character.Move(forward * finalSpeed * Time.deltaTime);
         
 		
 		transform.Rotate(0, moveJoystick.GetPosition().x, 0);

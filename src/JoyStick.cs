@@ -16,8 +16,8 @@ public class JoyStick : MonoBehaviour
 	private Vector3 oldPosition;
 	public float radius = 3f;
 	/// <summary>
-	/// Id of the finger that grabbed the knob, or -1 when none; only that finger's Moved and Ended
-	/// phases move the knob, so other touches leave it alone.
+	/// Id of the finger that grabbed the knob, or -1 when none; only that finger's Moved, Ended and
+	/// Canceled phases move the knob, so other touches leave it alone.
 	/// </summary>
 	private float fingerId = -1;//For Device Touch
 	public GameObject cameraObject;
@@ -81,7 +81,7 @@ public class JoyStick : MonoBehaviour
 					/*for touch move*/
 					
 					/*for touch end*/
-					if(Input.GetTouch(i).phase == TouchPhase.Ended)
+					if(Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
 					{
 						if(Input.GetTouch(i).fingerId == fingerId)
 						{

@@ -1,9 +1,9 @@
 /*
  * Drives a CharacterController from a JoyStick. The larger stick axis sets the speed, the x value
  * turns the body each frame, and a negative y selects the backward branch. Update polls
- * GetPosition several times per frame, moves the body, rotates it, then applies a growing downward
- * pull through Move. The flags is180 and isFirstTime180 choose which movement and turn branch
- * runs, and they are cleared when the stick is no longer pulled back.
+ * GetPosition several times per frame, moves the body, rotates it, then applies a downward pull
+ * through Move that grows while it is off the ground. The flags is180 and isFirstTime180 choose
+ * which movement and turn branch runs, and they are cleared when the stick is no longer pulled back.
  */
 using UnityEngine;
 [RequireComponent(typeof(CharacterController))]
@@ -58,8 +58,6 @@ public class JoyStickCharacter : MonoBehaviour {
 		// also clears is180 and isFirstTime180.
 		if( moveJoystick.GetPosition().y < 0)
 		{
-			character.SimpleMove(direction * -finalSpeed);
-			
 			if(isFirstTime180)
 			{
 				character.SimpleMove(direction * finalSpeed);
@@ -69,15 +67,11 @@ public class JoyStickCharacter : MonoBehaviour {
 				character.SimpleMove(direction * -finalSpeed);
 			}
 			
-			if(isFirstTime180)
-			{
-				is180 = true;
-			}	
+			is180 = true;
 		}
 		else
 		{
 
-			character.SimpleMove(direction * finalSpeed);
 			Debug.Log("inner"+direction);
 			if(isFirstTime180)
 			{
@@ -123,8 +117,9 @@ public class JoyStickCharacter : MonoBehaviour {
 			transform.Rotate(0,moveJoystick.GetPosition().x,0);
 		}	
 		
-		// moveDirection gains downward speed at 13 units per second each second, and Move applies
-		// it once per frame as a fall.
+		// moveDirection gains downward speed at 13 units per second each second, starting again
+		// from zero while grounded, and Move applies it once per frame as a fall.
+		if(character.isGrounded) moveDirection.y = 0;
 		moveDirection.y -= 13 * Time.deltaTime;
 		character.Move(moveDirection * Time.deltaTime);			
 		

@@ -32,8 +32,8 @@ public class RangeCheckScript : MonoBehaviour {
 	void Update () {
 		if (player)
 		{
-			// Radius is fixed at 1000, not the range field.
-			hitColliders = Physics.OverlapSphere(player.transform.position, 1000f, enemyLayer);
+			// The radius is the range field.
+			hitColliders = Physics.OverlapSphere(player.transform.position, range, enemyLayer);
 			Debug.Log("No of Colliders" + hitColliders.Length);
 			// Once tapped, the button stays hidden for the rest of this object's life.
 			if (hitColliders.Length > 0 && !FireButtonTapped)

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ScreenShotScript : MonoBehaviour {
 		string folderPath;
-		string filename;
+		string filename = "ScreenShot";
 
 		// Use this for initialization
 		void Start () {
@@ -22,9 +22,8 @@ public class ScreenShotScript : MonoBehaviour {
 				{
 						// Increments before capture, so the first shot is numbered 1.
 						PlayerPrefs.SetInt(filename,PlayerPrefs.GetInt(filename)+1);
-						// No separator is added after dataPath, so the number joins the folder
-						// name.
-						Application.CaptureScreenshot(folderPath + PlayerPrefs.GetInt(filename) + ".png", 1);
+						// The shot is saved inside the data folder, named by its number.
+						Application.CaptureScreenshot(folderPath + "/" + PlayerPrefs.GetInt(filename) + ".png", 1);
 				}
 		}
 }

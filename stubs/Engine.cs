@@ -95,7 +95,7 @@ namespace UnityEngine
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
-			var c = (Component)Activator.CreateInstance(type);
+			var c = Engine.Construct(type);
 			c.gameObject = this;
 			components.Add(c);
 			Engine.Refresh(this);
@@ -326,6 +326,15 @@ namespace UnityEngine
 		internal static double scaledTime, levelTime, fixedAccumulator;
 		internal static long frame;
 		static readonly Dictionary<Type, Dictionary<string, MethodInfo>> methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
+		internal static bool constructing;
+
+		/// <summary>Runs a component's constructor, during which the engine refuses to load resources.</summary>
+		internal static Component Construct(Type type)
+		{
+			constructing = true;
+			try { return (Component)Activator.CreateInstance(type); }
+			finally { constructing = false; }
+		}
 
 		internal static IEnumerable<MonoBehaviour> Behaviours()
 		{
@@ -571,7 +580,7 @@ namespace UnityEngine
 			foreach (var c in source.components)
 			{
 				if (c is Transform || c.destroyed) continue;
-				var nc = (Component)Activator.CreateInstance(c.GetType());
+				var nc = Engine.Construct(c.GetType());
 				nc.gameObject = go;
 				go.components.Add(nc);
 				map[c] = nc;

@@ -130,6 +130,7 @@ namespace UnityEngine
 	{
 		public static Object Load(string path, Type systemTypeInstance)
 		{
+			if (Engine.constructing) throw new InvalidOperationException("Resources.Load is refused inside a component's constructor; load in Awake or Start");
 			string file = Path.Combine(Host.ResourcesRoot, path + ".png");
 			if (!File.Exists(file)) return null;
 			byte[] b = File.ReadAllBytes(file);

@@ -35,6 +35,7 @@ namespace UnityEngine
 	{
 		float fallSpeed;
 		bool grounded;
+		public bool isGrounded { get { return grounded; } }
 		public CharacterController() { size = new Vector3(1, 2, 1); }
 		/// <summary>Moves by the vector given; a fall stops on top of the highest solid collider that it passes into.</summary>
 		public void Move(Vector3 motion)

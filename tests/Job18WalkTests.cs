@@ -38,13 +38,14 @@ public class Job18WalkTests : HostTest
 		Near(new Vector3(0.9f, 1.2f, 0), stick.GetPosition());
 		Host.Run(1f);
 		Assert.Equal(0.9 * 61, man.transform.eulerAngles.y, 0.1);
-		Assert.InRange(Flat(man.transform.position, new Vector3(0, 0, -50)), 10f, 12.5f);
+		Assert.InRange(Flat(man.transform.position, new Vector3(0, 0, -50)), 5.5f, 6.25f);
 		Assert.True(man.transform.position.y < -2);
 
 		Drag(At(1.8f, 2.4f), phase: TouchPhase.Ended);
 		Assert.Equal(Vector3.zero, knob.transform.position);
 		var stop = man.transform.position;
 		var heading = man.transform.eulerAngles;
+		var facing = man.transform.forward;
 		Host.Run(0.5f);
 		Assert.Equal(0, Flat(man.transform.position, stop), 0.001);
 		Assert.Equal(heading, man.transform.eulerAngles);
@@ -53,7 +54,7 @@ public class Job18WalkTests : HostTest
 		Drag(At(0, -2));
 		Host.Run(0.5f);
 		var moved = man.transform.position - stop;
-		Assert.Equal(-10 * 31 / 60f, Vector3.Dot(new Vector3(moved.x, 0, moved.z), man.transform.forward), 0.05);
+		Assert.Equal(-5 * 31 / 60f, Vector3.Dot(new Vector3(moved.x, 0, moved.z), facing), 0.05);
 	}
 
 	[Fact]
@@ -81,8 +82,8 @@ public class Job18WalkTests : HostTest
 		Assert.False(runner.CheckRaycasting());
 
 		floor.SetActive(false);
-		Host.Run(0.25f);
-		Assert.InRange(man.transform.position.y, -20f, -5f);
+		Host.Run(1f);
+		Assert.InRange(man.transform.position.y, -15f, -8f);
 	}
 
 	[Fact]
@@ -120,10 +121,12 @@ public class Job18WalkTests : HostTest
 		Host.Step();
 		Drag(At(0, 0), phase: TouchPhase.Began);
 		Drag(At(0, 1.5f));
-		Assert.Equal(-47.5, ape.transform.position.z, 0.001);
 		Assert.Equal(0.49, Time.timeScale, 0.001);
 		Host.Run(0.5f);
 		Assert.Equal(1f, Time.timeScale);
+		float z = ape.transform.position.z;
+		Host.Run(1f);
+		Assert.Equal(z + 2.5, ape.transform.position.z, 0.01);
 		Drag(At(0, 1.5f), phase: TouchPhase.Ended);
 		var at = ape.transform.position;
 		Host.Step();

@@ -24,7 +24,7 @@ public class Job19AnimalTests : HostTest
 		deer.AddComponent<Rigidbody>();
 		deer.AddComponent<DeerAnimator>();
 		Make("DeerModel", deer.transform).AddComponent<Animation>().Play("idle");
-		var herd = Make("Herd").AddComponent<DeerMovementScript>();
+		var herd = Put("Herd", 30, 0, 0).AddComponent<DeerMovementScript>();
 		herd.deers = new[] { deer.transform };
 		herd.movePos = new[] { new Vector3(10, 0, 0) };
 		var path = Make("Path");
@@ -58,5 +58,8 @@ public class Job19AnimalTests : HostTest
 		Assert.Equal(5, deer.transform.position.x, 0.1);
 		Host.Run(2.6f);
 		Assert.Equal(new Vector3(10, 0, 0), deer.transform.position);
+		Host.Run(10f);
+		Assert.Empty(Host.Reported("error"));
+		Assert.True(Vector3.Distance(GameObject.Find("LION").transform.position, new Vector3(30, 0, 30)) < 2);
 	}
 }

@@ -79,6 +79,8 @@ public class Job20EffectTests : HostTest
 		shine.AddComponent<ButtonShineHandler>();
 		var cam = Put("Camera", 0, 10, -20);
 		cam.AddComponent<SmoothFollow>().target = Put("Target", 5, 0, 5).transform;
+		var follower = Make("Follower").AddComponent<FollowTransform>();
+		follower.SetTarget(GameObject.Find("Target").transform);
 		var mover = Put("Mover", 100, 0, 0, 1);
 		mover.AddComponent<Rigidbody>();
 		mover.AddComponent<CollisionScript>();
@@ -96,6 +98,7 @@ public class Job20EffectTests : HostTest
 		Assert.Equal(-15f, particles.startSpeed);
 		Near(new Vector3(5, 10, 5), cam.transform.position);
 		Near(Vector3.down, cam.transform.forward);
+		Near(new Vector3(5, 0, 5), follower.transform.position);
 		Host.Run(0.9f);
 		Assert.False(listener.told);
 		Host.Run(0.2f);

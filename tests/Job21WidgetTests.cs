@@ -8,7 +8,8 @@ public class Job21WidgetTests : HostTest
 {
 	public class RateOwner : MonoBehaviour
 	{
-		public RateUsDialog dialog = new RateUsDialog();
+		public RateUsDialog dialog;
+		void Awake() { dialog = new RateUsDialog(); }
 		void OnGUI() { dialog.OnGUI(); }
 	}
 
@@ -112,6 +113,7 @@ public class Job21WidgetTests : HostTest
 		result.Show(false);
 		Assert.Equal(new[] { true, false, true }, new[] { fail.activeSelf, done.activeSelf, restart.activeSelf });
 		result.SetHeadshotText(7);
+		Assert.Equal(7, result.GetHeadshots());
 		result.SetTotalPoints("120");
 		Assert.Equal(new[] { "7", "", "", "120" }, texts.Select(t => t.text));
 		result.Show(true);
@@ -194,7 +196,8 @@ public class Job21WidgetTests : HostTest
 			Host.Mouse(1, false, Vector2.zero);
 			Host.Step();
 		}
-		Assert.Equal(new[] { Application.dataPath + "1.png", Application.dataPath + "2.png" }, Host.Reported("screenshot"));
+		Assert.Equal(new[] { Application.dataPath + "/1.png", Application.dataPath + "/2.png" }, Host.Reported("screenshot"));
+		Assert.Equal(2, PlayerPrefs.GetInt("ScreenShot"));
 
 		float far = 0, back = 9;
 		for (int i = 0; i < 130; i++)

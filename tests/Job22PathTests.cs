@@ -48,6 +48,9 @@ public class Job22PathTests : HostTest
 		Near(c, CRSpline.Interp(p, 0.5f));
 		Near(d, CRSpline.Interp(p, 1));
 		Derivative(t => CRSpline.Interp(p, t), t => CRSpline.Velocity(p, t) * 2);
+		Near(b, CRSpline.InterpConstantSpeed(p, 0));
+		Near(c, CRSpline.InterpConstantSpeed(p, (c - b).magnitude / ((c - b).magnitude + (d - c).magnitude)));
+		Near(d, CRSpline.InterpConstantSpeed(p, 1));
 		Near(a, CubicBez.Interp(a, d, b, c, 0));
 		Near(d, CubicBez.Interp(a, d, b, c, 1));
 		Derivative(t => CubicBez.Interp(a, d, b, c, t), t => CubicBez.Velocity(a, d, b, c, t));
