@@ -5,8 +5,8 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-/// <summary>Jobs 2 (main menu) and 3 (remove ads, restore).</summary>
-public class Job02MainMenuTests : PlayerTest
+/// <summary>The main menu, and remove ads and restore.</summary>
+public class MainMenuTests : PlayerTest
 {
 	static int Pref(string key) { return PlayerPrefs.GetInt(key, -1); }
 

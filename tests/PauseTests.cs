@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-/// <summary>Jobs 7 (pause) and 8 (game over).</summary>
-public class Job07PauseTests : PlayerTest
+/// <summary>Pause and game over.</summary>
+public class PauseTests : PlayerTest
 {
 	static readonly string[] Controls = { "JoyStick", "MoveUp", "MoveDown", "PauseButton", "HelpButton", "ZoomButton", "SwitchWeapon" };
 

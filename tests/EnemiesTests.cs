@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-public class Job13EnemiesTests : PlayerTest
+public class EnemiesTests : PlayerTest
 {
 	static int HeliMissiles() { return Host.Objects.Count(o => o.name == "HeliMissile(Clone)"); }
 

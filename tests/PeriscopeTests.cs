@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.Hosting;
 using Xunit;
 
-public class Job11PeriscopeTests : PlayerTest
+public class PeriscopeTests : PlayerTest
 {
 	static Camera Cam(string name) { return Host.Objects.First(o => o.name == name).GetComponent<Camera>(); }
 

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-public class Job20EffectTests : HostTest
+public class EffectTests : HostTest
 {
 	public class MoveListener : MonoBehaviour
 	{

@@ -3,7 +3,7 @@ using UnityEngine.Hosting;
 using UnityEngine.UI;
 using Xunit;
 
-public class Job15PlaneTests : HostTest
+public class PlaneTests : HostTest
 {
 	[Fact]
 	public void ThrottleFliesTiltSteersAfterTakeoffAndACrashEndsTheGame()

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-public class Job12FiringTests : PlayerTest
+public class FiringTests : PlayerTest
 {
 	static int Count(string kind, string name) { return Host.Reported(kind).Count(s => s == name); }
 

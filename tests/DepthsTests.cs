@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-public class Job14DepthsTests : PlayerTest
+public class DepthsTests : PlayerTest
 {
 	static int Count(string name) { return Host.Objects.Count(o => o.name == name); }
 	static GameObject First(string name) { return Host.Objects.FirstOrDefault(o => o.name == name); }

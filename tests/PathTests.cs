@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-public class Job22PathTests : HostTest
+public class PathTests : HostTest
 {
 	[Fact]
 	public void CustomPathRunsThroughItsChildrensPointsAt40ASecond()

@@ -3,7 +3,7 @@ using UnityEngine.Hosting;
 using Xunit;
 
 // An orthographic camera at z -10 shows 48 pixels a unit, the knob resting at the screen centre.
-public class Job18WalkTests : HostTest
+public class WalkTests : HostTest
 {
 	static Vector2 At(float x, float y) { return new Vector2(400 + 48 * x, 240 + 48 * y); }
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Job10SubmarineTests : PlayerTest
+public class SubmarineTests : PlayerTest
 {
 	static Transform Sub()
 	{

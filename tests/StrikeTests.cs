@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-public class Job17StrikeTests : HostTest
+public class StrikeTests : HostTest
 {
 	[Fact]
 	public void StrikeButtonShowsInRangeAndItsMissileBlowsUpTheEnemy()

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-public class Job09LevelCompleteTests : PlayerTest
+public class LevelCompleteTests : PlayerTest
 {
 	static readonly string Unlocked = Constants.PLAYER_PREF_LEVELS_UNLOCKED, Current = Constants.PLAYER_PREF_CURRENT_LEVEL_VALUE, Review = Constants.PLAYER_PREF_APP_REVIEW;
 

@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-/// <summary>Jobs 5 (mission start, objective, help) and 6 (countdown).</summary>
-public class Job05MissionStartTests : PlayerTest
+/// <summary>Mission start, objective and help, and the countdown.</summary>
+public class MissionStartTests : PlayerTest
 {
 	static readonly string[] Controls = { "JoyStick", "MoveUp", "MoveDown", "PauseButton", "HelpButton" };
 

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-public class Job01LoadingTests : PlayerTest
+public class LoadingTests : PlayerTest
 {
 	[Fact]
 	public void BlocksPulseInTurnThenMainMenuLoadsAtFiveSeconds()

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-public class Job16FighterTests : HostTest
+public class FighterTests : HostTest
 {
 	static int Missiles() { return Host.Objects.Count(o => o.name == "EnemyMissile(Clone)"); }
 

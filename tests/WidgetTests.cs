@@ -4,7 +4,7 @@ using UnityEngine.Hosting;
 using Xunit;
 
 // The HUD camera is orthographic at z -10: 48 pixels a unit, the origin at the screen centre.
-public class Job21WidgetTests : HostTest
+public class WidgetTests : HostTest
 {
 	public class RateOwner : MonoBehaviour
 	{

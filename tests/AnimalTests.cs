@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-public class Job19AnimalTests : HostTest
+public class AnimalTests : HostTest
 {
 	[Fact]
 	public void PersonsStandTurnedAsTheLevelSaysDeerWalkAndAnimalsRun()

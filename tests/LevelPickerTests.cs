@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
-public class Job04LevelPickerTests : PlayerTest
+public class LevelPickerTests : PlayerTest
 {
 	static string Shown(string name) { return Find(name).GetComponent<SpriteRenderer>().sprite.name; }
 
