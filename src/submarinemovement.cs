@@ -73,10 +73,10 @@ public class submarinemovement : MonoBehaviour
 
 	private void Start()
 	{
-		this.character = base.GetComponent<CharacterController>();
-		this.moveJoystick = this.moveJoystickObject.GetComponent<JoyStickcontrolll>();
-		this.UpMoveButton = this.UpButtonObject.GetComponent<UPButtonControl>();
-		this.DownMoveButton = this.DownButtonObject.GetComponent<DownButtonControl>();
+		character = GetComponent<CharacterController>();
+		moveJoystick = moveJoystickObject.GetComponent<JoyStickcontrolll>();
+		UpMoveButton = UpButtonObject.GetComponent<UPButtonControl>();
+		DownMoveButton = DownButtonObject.GetComponent<DownButtonControl>();
 	}
 
 	private void Update()
@@ -85,7 +85,7 @@ public class submarinemovement : MonoBehaviour
 		{
 			// Above a height of 68 the water and bubble objects are switched off; the check is
 			// skipped while Constants.isGameZoom is true.
-			if (base.transform.position.y > 68f)
+			if (transform.position.y > 68f)
 			{
 				WaterBlue.SetActive(false);
 				Bubbles.SetActive(false);
@@ -96,31 +96,29 @@ public class submarinemovement : MonoBehaviour
 				Bubbles.SetActive(true);
 			}
 		}
-		Vector2 joystickAmount = new Vector2(Mathf.Abs(this.moveJoystick.GetPosition().x), Mathf.Abs(this.moveJoystick.GetPosition().y));
+		Vector2 joystickAmount = new Vector2(Mathf.Abs(moveJoystick.GetPosition().x), Mathf.Abs(moveJoystick.GetPosition().y));
 		// Speed scales with the larger absolute joystick axis: speed 5 and joystick (0.3, -0.8)
 		// give 4.
-		this.finalSpeed = this.speed * ((joystickAmount.x > joystickAmount.y) ? joystickAmount.x : joystickAmount.y);
-		Vector3 forwardDirection = base.transform.TransformDirection(Vector3.forward);
-		Vector3 backDirection = base.transform.TransformDirection(Vector3.back);
-		if (this.moveJoystick.GetPosition().y < 0f)
+		finalSpeed = speed * ((joystickAmount.x > joystickAmount.y) ? joystickAmount.x : joystickAmount.y);
+		Vector3 forwardDirection = transform.TransformDirection(Vector3.forward);
+		if (moveJoystick.GetPosition().y < 0f)
 		{
 			GameObject.Find("Fan").GetComponent<FanRotationScript>().forward = false;
 			// A negative y moves backward, as forward times a negative speed, and sets the fan's
 			// forward flag false.
-			this.character.Move(forwardDirection * Time.deltaTime * -this.finalSpeed);
+			character.Move(forwardDirection * Time.deltaTime * -finalSpeed);
 		}
-		if (this.moveJoystick.GetPosition().y > 0f)
+		if (moveJoystick.GetPosition().y > 0f)
 		{
 			GameObject.Find("Fan").GetComponent<FanRotationScript>().forward = true;
-			Vector3 localForward = base.transform.TransformDirection(0f, 0f, 1f);
-			this.character.Move(localForward * Time.deltaTime * this.finalSpeed);
+			character.Move(forwardDirection * Time.deltaTime * finalSpeed);
 		}
 		// Turns by the joystick x value in degrees each frame, then zeroes the x Euler angle so
 		// the hull stays level in pitch.
-		base.transform.Rotate(0f, this.moveJoystick.GetPosition().x, 0f);
-		Vector3 eulerAngles = base.transform.localRotation.eulerAngles;
+		transform.Rotate(0f, moveJoystick.GetPosition().x, 0f);
+		Vector3 eulerAngles = transform.localRotation.eulerAngles;
 		eulerAngles.x = 0f;
-		base.transform.localRotation = Quaternion.Euler(eulerAngles);
-		this.moveDirection.y = this.moveDirection.y - 13f * Time.deltaTime;
+		transform.localRotation = Quaternion.Euler(eulerAngles);
+		moveDirection.y -= 13f * Time.deltaTime;
 	}
 }
