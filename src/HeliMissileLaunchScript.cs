@@ -8,7 +8,7 @@ public class HeliMissileLaunchScript : MonoBehaviour {
 		
 	public GameObject prefab_timer;	
 	
-	Timer SniperFireTimer;
+	Timer MissileFireTimer;
 	public GameObject SpawnPosition;
 	public GameObject missile;
 	public bool isfireActive;
@@ -16,8 +16,8 @@ public class HeliMissileLaunchScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-	SniperFireTimer = CreateTimer(5f);
-	SniperFireTimer.StartTimer();
+	MissileFireTimer = CreateTimer(5f);
+	MissileFireTimer.StartTimer();
 		
 		isfireActive = false;
 	}
@@ -27,7 +27,7 @@ public class HeliMissileLaunchScript : MonoBehaviour {
 		
 		// Toggle is only called while firing is active, so the first shot after the helicopter
 		// engages can happen at once if 5 s have already passed.
-		if(isfireActive && SniperFireTimer.Toggle())
+		if(isfireActive && MissileFireTimer.Toggle())
 		{
 			FireOneShot();
 		}
@@ -37,7 +37,7 @@ public class HeliMissileLaunchScript : MonoBehaviour {
 	{
 		Vector3 MissilePosition = SpawnPosition.transform.position;
 		
-		GameObject Missile_Install = Instantiate(missile,MissilePosition,transform.rotation) as GameObject;
+		Instantiate(missile,MissilePosition,transform.rotation);
 		
 	}
 	

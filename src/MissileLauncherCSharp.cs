@@ -10,7 +10,7 @@ public class MissileLauncherCSharp : MonoBehaviour {
 	public GameObject missile;
 	public Camera HUDCamera;
 	public GameObject prefab_timer = null;
-	private Timer SniperFireTimer;
+	private Timer MissileFireTimer;
 	public GameObject player;
 	private int enemyLayer;
 	private GameObject Target;
@@ -23,18 +23,14 @@ public class MissileLauncherCSharp : MonoBehaviour {
 	void Start () 
 	{
 		
-		SniperFireTimer = CreateTimer(2.0f);	
-		SniperFireTimer.StartTimer();
+		MissileFireTimer = CreateTimer(2.0f);	
+		MissileFireTimer.StartTimer();
 	}
 	
 
 	// Update is called once per frame
 	void Update ()
 	{
-		float xxx = Screen.width/2;
-		float yyy = Screen.height/2;
-		
-		Ray ray1 = PlayerCamera.ScreenPointToRay(new Vector3(xxx,yyy,0));
 		if (Input.touchCount > 0) 
 		{
 			Debug.Log("In touch count ");
@@ -73,7 +69,7 @@ public class MissileLauncherCSharp : MonoBehaviour {
 	{
 		
 		
-		if (SniperFireTimer.Toggle() == true)
+		if (MissileFireTimer.Toggle() == true)
 		{
 			FireOneShot();
 		}
@@ -81,18 +77,18 @@ public class MissileLauncherCSharp : MonoBehaviour {
 	
 	public void FireOneShot()
 	{
-		float xxx = Screen.width/2;
-		float yyy = Screen.height/2;
+		float screenCenterX = Screen.width/2;
+		float screenCenterY = Screen.height/2;
 		
-		Ray ray1 = PlayerCamera.ScreenPointToRay(new Vector3(xxx,yyy,0));
+		Ray centerRay = PlayerCamera.ScreenPointToRay(new Vector3(screenCenterX,screenCenterY,0));
 		RaycastHit hit;
 		
 		
-		Vector3 test = SpawnPosition.transform.position;
-		thisMissile =  Instantiate(missile,test,transform.rotation) as GameObject;
+		Vector3 spawnPosition = SpawnPosition.transform.position;
+		thisMissile =  Instantiate(missile,spawnPosition,transform.rotation) as GameObject;
 		Physics.IgnoreCollision(thisMissile.collider, collider);
 		// Without such a hit the missile gets no Target and does not home.
-		if(Physics.Raycast(ray1,out hit)) 
+		if(Physics.Raycast(centerRay,out hit)) 
 		{
 			if(hit.collider.tag == "EnemyFighter") 	
 

@@ -12,7 +12,7 @@ public class MissileLauncherScriptInZoom : MonoBehaviour
 	public GameObject missile;
 	public Camera HUDCamera;
 	public GameObject prefab_timer = null;
-	private Timer SniperFireTimer;
+	private Timer MissileFireTimer;
 	private Timer MachineGunFireTimer;
 	public GameObject player;
 	private int enemyLayer;
@@ -36,8 +36,8 @@ public class MissileLauncherScriptInZoom : MonoBehaviour
 	/// These use integer division of the screen size and are read once, when the component is
 	/// created; a 1281-pixel width gives 640.
 	/// </summary>
-	private float xxx = Screen.width/2;
-	private float yyy = Screen.height/2;
+	private float screenCenterX = Screen.width/2;
+	private float screenCenterY = Screen.height/2;
 	
 	// Use this for initialization
 	void Start () 
@@ -45,8 +45,8 @@ public class MissileLauncherScriptInZoom : MonoBehaviour
 		Muzzle1.SetActive(false);
 		Muzzle2.SetActive(false);
 		
-		SniperFireTimer = CreateTimer(2.0f);	
-		SniperFireTimer.StartTimer();
+		MissileFireTimer = CreateTimer(2.0f);	
+		MissileFireTimer.StartTimer();
 		MachineGunFireTimer = CreateTimer(0.2f);	
 		MachineGunFireTimer.StartTimer();
 	}
@@ -54,12 +54,11 @@ public class MissileLauncherScriptInZoom : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		Ray ray1 = PlayerCamera.ScreenPointToRay(new Vector3(xxx,yyy,0));
-		Ray ray2 = MachineGunCamera.ScreenPointToRay(new Vector3(xxx,yyy,0));
+		Ray centerRay = MachineGunCamera.ScreenPointToRay(new Vector3(screenCenterX,screenCenterY,0));
 		RaycastHit hit;
 		// Red appears only for the six vessel tags. A hit on anything else keeps the current
 		// sprite, and green needs the ray to hit nothing at all.
-		if(Physics.Raycast(ray2, out hit)) 
+		if(Physics.Raycast(centerRay, out hit)) 
 		{
 			if(hit.collider.tag == "FishingBoat" || hit.collider.tag == "NavyShip" || hit.collider.tag == "RescueBoat" || hit.collider.tag == "WoodenBoat" || hit.collider.tag == "Yacht" ||  hit.collider.tag == "Heli")
 			{
@@ -78,11 +77,11 @@ public class MissileLauncherScriptInZoom : MonoBehaviour
 			{
 				
 				Ray ray = HUDCamera.ScreenPointToRay(Input.GetTouch(i).position);
-				RaycastHit hit1;
+				RaycastHit touchHit;
 				
-				if(Physics.Raycast(ray,out hit1))
+				if(Physics.Raycast(ray,out touchHit))
 				{
-					if(hit1.collider.tag == "FireButton" ) 
+					if(touchHit.collider.tag == "FireButton" ) 
 					{
 							// The flag is read per touch, so a weapon switch applies from the next
 							// press.
@@ -112,7 +111,7 @@ public class MissileLauncherScriptInZoom : MonoBehaviour
 	{
 		
 		
-		if (SniperFireTimer.Toggle() == true)
+		if (MissileFireTimer.Toggle() == true)
 		{
 			FireOneShot();
 		}
@@ -132,23 +131,23 @@ public class MissileLauncherScriptInZoom : MonoBehaviour
 	}
 	public void FireOneShot()
 	{
-		float xxx = Screen.width/2;
-		float yyy = Screen.height/2;
+		float screenCenterX = Screen.width/2;
+		float screenCenterY = Screen.height/2;
 		
-		Ray ray1 = PlayerCamera.ScreenPointToRay(new Vector3(xxx,yyy,0));
-		Debug.DrawRay(ray1.origin, ray1.direction * 1000, Color.yellow);
-		Debug.DrawRay(new Vector3(xxx,yyy,0),transform.forward);
+		Ray centerRay = PlayerCamera.ScreenPointToRay(new Vector3(screenCenterX,screenCenterY,0));
+		Debug.DrawRay(centerRay.origin, centerRay.direction * 1000, Color.yellow);
+		Debug.DrawRay(new Vector3(screenCenterX,screenCenterY,0),transform.forward);
 		RaycastHit hit;
 		
 		
-		Vector3 test = SpawnPosition.transform.position;
-		thisMissile =  Instantiate(missile,test,transform.rotation) as GameObject;
+		Vector3 spawnPosition = SpawnPosition.transform.position;
+		thisMissile =  Instantiate(missile,spawnPosition,transform.rotation) as GameObject;
 		GameObject.Find("SoundManager").SendMessage("Missile_Launch");
 		// Keeps the new missile from colliding with this launcher's collider.
 		Physics.IgnoreCollision(thisMissile.collider, collider);
 		// The target lock uses the player camera, not the machine-gun camera that sets the
 		// crosshair colour.
-		if(Physics.Raycast(ray1,out hit)) 
+		if(Physics.Raycast(centerRay,out hit)) 
 		{
 			if(hit.collider.tag == "FishingBoat" || hit.collider.tag == "NavyShip" || hit.collider.tag == "RescueBoat" || hit.collider.tag == "WoodenBoat" || hit.collider.tag == "Yacht" ||  hit.collider.tag == "Heli") 
 			{
@@ -160,17 +159,17 @@ public class MissileLauncherScriptInZoom : MonoBehaviour
 	{
 		Muzzle1.SetActive(true);
 		Muzzle2.SetActive(true);
-		float xxx = Screen.width/2;
-		float yyy = Screen.height/2;
+		float screenCenterX = Screen.width/2;
+		float screenCenterY = Screen.height/2;
 		
-		Ray ray1 = MachineGunCamera.ScreenPointToRay(new Vector3(xxx,yyy,0));
-		Debug.DrawRay(ray1.origin, ray1.direction * 1000, Color.yellow);
-		Debug.DrawRay(new Vector3(xxx,yyy,0),transform.forward);
+		Ray centerRay = MachineGunCamera.ScreenPointToRay(new Vector3(screenCenterX,screenCenterY,0));
+		Debug.DrawRay(centerRay.origin, centerRay.direction * 1000, Color.yellow);
+		Debug.DrawRay(new Vector3(screenCenterX,screenCenterY,0),transform.forward);
 		RaycastHit hit;
 		
 		
-		Vector3 test = MachineGunSpawnPosition.transform.position;
-		thisMissile =  Instantiate(Bullet,test,transform.rotation) as GameObject;
+		Vector3 spawnPosition = MachineGunSpawnPosition.transform.position;
+		thisMissile =  Instantiate(Bullet,spawnPosition,transform.rotation) as GameObject;
 		// The rotation is then copied from the spawn point, so bullets follow the gun's facing
 		// rather than this object's.
 		thisMissile.transform.rotation = MachineGunSpawnPosition.transform.rotation;

@@ -15,7 +15,7 @@ public class RangeCheckScript : MonoBehaviour {
 	private Vector3 EnemyPosition;
 
 	private bool FireButtonTapped;
-	private Timer HeliFireTimer;
+	private Timer MissileFireTimer;
 	private float dist;
 	RaycastHit hit;
 	Ray ray;
@@ -23,8 +23,8 @@ public class RangeCheckScript : MonoBehaviour {
 	void Start () {
 		// Bit mask holding only the EnemyBase layer, for OverlapSphere.
 		enemyLayer = 1 << LayerMask.NameToLayer("EnemyBase");
-		HeliFireTimer = CreateTimer(1f);
-		HeliFireTimer.StartTimer();
+		MissileFireTimer = CreateTimer(1f);
+		MissileFireTimer.StartTimer();
 		FireButtonTapped = false;
 	}
 	
@@ -64,8 +64,8 @@ public class RangeCheckScript : MonoBehaviour {
 							Time.timeScale = 0.5f; 
 							hit.collider.gameObject.SetActive(false);
 							EnemyPosition = hitColliders[0].transform.position;
-							// HeliFireTimer.Toggle() gates each launch.
-							if(HeliFireTimer.Toggle())
+							// MissileFireTimer.Toggle() gates each launch.
+							if(MissileFireTimer.Toggle())
 							{
 								MissileCamera.SetActive(true);
 								GameObject MissileProjectile_cloned = Instantiate(MissileProjectile,Spawn.transform.position,transform.rotation) as GameObject;                     
