@@ -15,7 +15,7 @@ public class BlackFishMovement : MonoBehaviour {
 
 	private bool ObjectDestroyMsgSent;
 
-	private GameObject PLayer;
+	private GameObject Player;
 
 	// Use this for initialization
 	void Start ()
@@ -24,7 +24,7 @@ public class BlackFishMovement : MonoBehaviour {
 		DefinePosition = false;
 		ObjectDestroyMsgSent = false;
 		timing = 0f;
-		PLayer = GameObject.Find("PlayerPlane");
+		Player = GameObject.Find("PlayerPlane");
 	}
 	
 	// Update is called once per frame
@@ -44,7 +44,7 @@ public class BlackFishMovement : MonoBehaviour {
 			transform.LookAt(target);
 			iTween.MoveTo(this.gameObject, iTween.Hash("position", target, "easetype", iTween.EaseType.easeInOutSine, "time", 30.0f, "oncomplete", "ChangeDirection"));
 		}
-		float distance = Vector3.Distance(PLayer.transform.position, this.gameObject.transform.position);
+		float distance = Vector3.Distance(Player.transform.position, this.gameObject.transform.position);
 		// The flag keeps Destroy from being requested again while destruction is pending.
 		if (distance > 100f && ObjectDestroyMsgSent == false && timing > 15f)
 		{

@@ -21,7 +21,7 @@ public class Button : MonoBehaviour {
 		// relative to it.
 		px=transform.localScale.x;
 		py=transform.localScale.y;
-		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
+		render = gameObject.GetComponent<SpriteRenderer>();
 
 
 	}

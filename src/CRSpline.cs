@@ -15,8 +15,8 @@ public static class CRSpline
         int numSections = pts.Length - 3;
         // With 6 points there are 3 sections; t = 0.5 gives section 1 with u = 0.5, and the Min
         // keeps t = 1 in the last section with u = 1 instead of reading past the array.
-        int currPt = Mathf.Min( Mathf.FloorToInt( t * (float)numSections ), numSections - 1 );
-        float u = t * (float)numSections - (float)currPt;
+        int currPt = Mathf.Min( Mathf.FloorToInt( t * numSections ), numSections - 1 );
+        float u = t * numSections - currPt;
 
         var a = pts[currPt];
         var b = pts[currPt + 1];
@@ -92,8 +92,8 @@ public static class CRSpline
     public static Vector3 Velocity( Vector3[] pts, float t )
     {
         int numSections = pts.Length - 3;
-        int currPt = Mathf.Min( Mathf.FloorToInt( t * (float)numSections ), numSections - 1 );
-        float u = t * (float)numSections - (float)currPt;
+        int currPt = Mathf.Min( Mathf.FloorToInt( t * numSections ), numSections - 1 );
+        float u = t * numSections - currPt;
 
         var a = pts[currPt];
         var b = pts[currPt + 1];

@@ -40,7 +40,7 @@ public class Constants : MonoBehaviour {
     public static int Level4Count =4;
     public static int Level5Count = 5;
 
-    static int taregetNoOfLevelObjects;
+    static int targetNoOfLevelObjects;
     static int noOfObjectsDestroyed;
 
     public static bool isGameOver;

@@ -37,10 +37,10 @@ public class DamageManager : MonoBehaviour
         // or Find returns null.
         if (Effect)
         {
-            var tank = Instantiate(Effect, transform.position, Quaternion.identity) as GameObject;
+            var effect = Instantiate(Effect, transform.position, Quaternion.identity) as GameObject;
             GameObject.Find("Broadcaster").SendMessage("ObjectDestroyed");
             // The spawned effect is removed after 2 seconds.
-            Destroy(tank, 2f);
+            Destroy(effect, 2f);
             Destroy(this.gameObject);
 				
 		}

@@ -74,7 +74,7 @@ public class DialogButton : MonoBehaviour
 		
 		// Null if there is no SpriteRenderer, and then Normal, Selected and every texture swap
 		// throw whenever hasTexture is set.
-		render = ( this.gameObject.GetComponent<SpriteRenderer>()).renderer as SpriteRenderer;
+		render = this.gameObject.GetComponent<SpriteRenderer>();
 		
 	}
 	/// <summary>

@@ -37,9 +37,9 @@ public class DownButtonControl : MonoBehaviour
 		if (Input.touchCount>0){
 			
 					Debug.Log ("In touch count ");
-			for (int i=Input.touchCount,inc=0; inc<i; inc ++)
+			for (int count=Input.touchCount,i=0; i<count; i++)
 			{
-				Ray ray = _camera.ScreenPointToRay(Input.GetTouch(inc).position);
+				Ray ray = _camera.ScreenPointToRay(Input.GetTouch(i).position);
 			
 				RaycastHit hit;
 				if( Physics.Raycast(ray, out hit) && hit.collider.tag == "MoveDown" )

@@ -32,7 +32,7 @@ public class DroneBlast : MonoBehaviour
 	   	if(collider.gameObject.tag == "water" ||  collider.gameObject.tag == "Plane" || collider.gameObject.tag == "EnemyFighter")
 		{
 			explosionPos =collider.collider.gameObject.transform.position;
-			GameObject NewBlast = (GameObject)Instantiate(DestroyBlast,gameObject.transform.position,transform.rotation);
+			Instantiate(DestroyBlast,gameObject.transform.position,transform.rotation);
 			GameObject.Find ("GameController").SendMessage ("setBlast");
 			GameObject.Find ("SoundManager").SendMessage ("Play_Blast_Sound");
 			Constants.playerHealth = 0;
@@ -59,7 +59,7 @@ public class DroneBlast : MonoBehaviour
 		{
 		
 			explosionPos =collision.collider.gameObject.transform.position;
-			GameObject NewBlast = (GameObject)Instantiate(DestroyBlast,gameObject.transform.position,transform.rotation);
+			Instantiate(DestroyBlast,gameObject.transform.position,transform.rotation);
 			GameObject.Find ("GameController").SendMessage ("setBlast");
 			GameObject.Find ("SoundManager").SendMessage ("Play_Blast_Sound");
 			Constants.playerHealth = 0;

@@ -24,9 +24,9 @@ public class FireButtonScript : MonoBehaviour
 		 if (Input.touchCount>0){
 			
 					Debug.Log ("In touch count ");
-			for (int i=Input.touchCount,inc=0; inc<i; inc ++)
+			for (int count=Input.touchCount,i=0; i<count; i++)
 			{
-				Ray ray = HUDCamera.ScreenPointToRay(Input.GetTouch(inc).position);
+				Ray ray = HUDCamera.ScreenPointToRay(Input.GetTouch(i).position);
 			
 				RaycastHit hit;
 				if( Physics.Raycast(ray, out hit) && hit.collider.tag == "FireButton" )

@@ -432,7 +432,6 @@ public class GameController : MonoBehaviour
 	 
 	public void StopAnimationAndStartNewLevel()
 	{
-		GameObject LevelComplete = GameObject.Find("LevelCompleteLayer");
 		NewLevel();
 	}
 	private void NewLevel()

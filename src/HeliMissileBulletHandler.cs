@@ -63,7 +63,7 @@ public class HeliMissileBulletHandler : MonoBehaviour
 		if(collision.collider.tag == "Submarine")
 		{
 		
-			GameObject Explosion_Install = Instantiate(explosion,contact.point + contact.normal*5,Quaternion.identity ) as GameObject;
+			GameObject explosionInstance = Instantiate(explosion,contact.point + contact.normal*5,Quaternion.identity ) as GameObject;
 			
 			// This is taken off directly, in addition to the bar update sent through the
 			// Broadcaster.
@@ -72,7 +72,7 @@ public class HeliMissileBulletHandler : MonoBehaviour
 			// Broadcaster and SoundManager are found by name, so both must exist in the scene.
 			GameObject.Find("Broadcaster").SendMessage("HeliBulletCollision");
 			GameObject.Find("SoundManager").SendMessage("Play_Blast_Sound");
-			Destroy(Explosion_Install,5.0f);
+			Destroy(explosionInstance,5.0f);
 			Destroy(this.gameObject);
 		}
 		

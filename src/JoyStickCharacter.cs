@@ -48,9 +48,9 @@ public class JoyStickCharacter : MonoBehaviour {
 	{	
 		// Speed follows whichever stick axis is larger in size: with speed 5 and a stick at (0.6,
 		// -1.2), finalSpeed is 5 × 1.2 = 6.
-		Vector2 k =new Vector2(Mathf.Abs(moveJoystick.GetPosition().x),Mathf.Abs( moveJoystick.GetPosition().y));
+		Vector2 adjustedSpeed =new Vector2(Mathf.Abs(moveJoystick.GetPosition().x),Mathf.Abs( moveJoystick.GetPosition().y));
 		
-		finalSpeed = speed * (k.x>k.y?k.x:k.y);
+		finalSpeed = speed * (adjustedSpeed.x>adjustedSpeed.y?adjustedSpeed.x:adjustedSpeed.y);
 		
 		Vector3 direction =transform.TransformDirection(Vector3.forward);
 		

@@ -20,7 +20,7 @@ public class LauncherMissile : MonoBehaviour
 	// Use this for initialization
 	void Awake () 
 	{
-		smokeParticles =(ParticleSystem) Smoke.GetComponent<ParticleSystem>();
+		smokeParticles = Smoke.GetComponent<ParticleSystem>();
 		
 		// set smoke speed to zero so smoke does not come out of missile initially
 		smokeParticles.startSpeed = 0;

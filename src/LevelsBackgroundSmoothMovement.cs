@@ -25,8 +25,8 @@ public class LevelsBackgroundSmoothMovement : MonoBehaviour {
 		if(Input.touchCount>0)
 		{
 			Touch touch =Input.GetTouch(0);
-			x += Input.GetTouch(0).deltaPosition.x;
-			y += Input.GetTouch(0).deltaPosition.y;
+			x += touch.deltaPosition.x;
+			y += touch.deltaPosition.y;
 
 			// The summed drag is clamped to -270..0 across; with speed 0.5 the background settles
 			// between x = -135 and 0.

@@ -6,14 +6,14 @@ using UnityEngine;
 
 public class MineCollisionScript : MonoBehaviour 
 {
-	private GameObject PLayer;
+	private GameObject Player;
 	private bool ObjectDestroyMsgSent;
 	private float timing;
 	// Use this for initialization
 	void Start () 
 	{
 		ObjectDestroyMsgSent = false;
-		PLayer = GameObject.Find ("PlayerPlane");
+		Player = GameObject.Find ("PlayerPlane");
 		
 	}
 	
@@ -22,7 +22,7 @@ public class MineCollisionScript : MonoBehaviour
 	{	
 		
 		timing = timing + Time.deltaTime;
-		float distance = Vector3.Distance(PLayer.transform.position,gameObject.transform.position);
+		float distance = Vector3.Distance(Player.transform.position,gameObject.transform.position);
 		
 		if(distance>1000 && ObjectDestroyMsgSent == false && timing >10) 
 		{

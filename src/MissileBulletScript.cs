@@ -40,7 +40,7 @@ public class MissileBulletScript : MonoBehaviour {
 			GameObject.Find("GameController").SendMessage("OnBlastCamera");
 			explosionPos = collider.gameObject.transform.position;
 						
-			GameObject temp =(GameObject)Instantiate(DestroyBlast,collider.gameObject.transform.position,transform.rotation);
+			Instantiate(DestroyBlast,collider.gameObject.transform.position,transform.rotation);
 			Destroy(gameObject);
 		}
 	}

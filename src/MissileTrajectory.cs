@@ -53,7 +53,7 @@ public class MissileTrajectory : MonoBehaviour {
 	{
 		if (Target)
 		{
-			Quaternion rotation = Quaternion.LookRotation(Target.transform.position - transform.transform.position);
+			Quaternion rotation = Quaternion.LookRotation(Target.transform.position - transform.position);
 			// Damping times deltaTime is the slerp fraction per frame; with Damping 3 at 60 fps
 			// each frame closes about 5 percent of the remaining angle.
 			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * Damping);
@@ -105,7 +105,7 @@ public class MissileTrajectory : MonoBehaviour {
 		
        	if (collision.collider.tag == "Yacht") 
 		{
-			GameObject temp =(GameObject)Instantiate(explosion,contact.point+contact.normal * 5f,Quaternion.identity);
+			GameObject blast =(GameObject)Instantiate(explosion,contact.point+contact.normal * 5f,Quaternion.identity);
 			
 			GameObject.Find("Broadcaster").SendMessage("ObjectDestroyed");
 			GameObject.Find("SoundManager").SendMessage("Play_Blast_Sound");
@@ -113,57 +113,57 @@ public class MissileTrajectory : MonoBehaviour {
 			// removes only the object that was hit.
 			Destroy (collision.gameObject.GetComponentInParent<Way_Points>().gameObject);
 			// The explosion effect is cleared after two seconds.
-			Destroy(temp,2.0f);
+			Destroy(blast,2.0f);
 			Destroy (gameObject);
         }
 		if (collision.collider.tag == "WoodenBoat") 
 		{
-			GameObject temp =(GameObject)Instantiate(explosion,contact.point+contact.normal * 5f,Quaternion.identity);
+			GameObject blast =(GameObject)Instantiate(explosion,contact.point+contact.normal * 5f,Quaternion.identity);
 			
 			GameObject.Find("Broadcaster").SendMessage("ObjectDestroyed");
 			GameObject.Find("SoundManager").SendMessage("Play_Blast_Sound");
 			Destroy (collision.gameObject);
-			Destroy(temp,2.0f);
+			Destroy(blast,2.0f);
 			Destroy (gameObject);
         }
 		if (collision.collider.tag == "RescueBoat") 
 		{
-			GameObject temp =(GameObject)Instantiate(explosion,contact.point+contact.normal * 5f,Quaternion.identity);
+			GameObject blast =(GameObject)Instantiate(explosion,contact.point+contact.normal * 5f,Quaternion.identity);
 			
 			GameObject.Find("Broadcaster").SendMessage("ObjectDestroyed");
 			GameObject.Find("SoundManager").SendMessage("Play_Blast_Sound");
 			Destroy (collision.gameObject.GetComponentInParent<Way_Points>().gameObject);
-			Destroy(temp,2.0f);
+			Destroy(blast,2.0f);
 			Destroy (gameObject);
         }
 		if (collision.collider.tag == "NavyShip") 
 		{
-			GameObject temp =(GameObject)Instantiate(explosion,contact.point+contact.normal * 5f,Quaternion.identity);
+			GameObject blast =(GameObject)Instantiate(explosion,contact.point+contact.normal * 5f,Quaternion.identity);
 			
 			GameObject.Find("Broadcaster").SendMessage("ObjectDestroyed");
 			GameObject.Find("SoundManager").SendMessage("Play_Blast_Sound");
 			Destroy (collision.gameObject.GetComponentInParent<Way_Points>().gameObject);
-			Destroy(temp,2.0f);
+			Destroy(blast,2.0f);
 			Destroy (gameObject);
         }
 		if (collision.collider.tag == "FishingBoat") 
 		{
-			GameObject temp =(GameObject)Instantiate(explosion,contact.point+contact.normal * 5f,Quaternion.identity);
+			GameObject blast =(GameObject)Instantiate(explosion,contact.point+contact.normal * 5f,Quaternion.identity);
 			
 			GameObject.Find("Broadcaster").SendMessage("ObjectDestroyed");
 			GameObject.Find("SoundManager").SendMessage("Play_Blast_Sound");
 			Destroy (collision.gameObject.GetComponentInParent<Way_Points>().gameObject);
-			Destroy(temp,2.0f);
+			Destroy(blast,2.0f);
 			Destroy (gameObject);
         }
 		if (collision.collider.tag == "Heli") 
 		{
-			GameObject temp =(GameObject)Instantiate(explosion,contact.point+contact.normal * 5f,Quaternion.identity);
+			GameObject blast =(GameObject)Instantiate(explosion,contact.point+contact.normal * 5f,Quaternion.identity);
 			
 			GameObject.Find("Broadcaster").SendMessage("ObjectDestroyed");
 			GameObject.Find("SoundManager").SendMessage("Play_Blast_Sound");
 			Destroy (collision.gameObject.GetComponentInParent<Way_Points>().gameObject);
-			Destroy(temp,2.0f);
+			Destroy(blast,2.0f);
 			Destroy (gameObject);
         }
 		

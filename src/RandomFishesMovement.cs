@@ -36,7 +36,7 @@ public class RandomFishesMovement : MonoBehaviour {
 
 	IEnumerator InstantiateModeEnable() {
 		// Random.Range with ints excludes the max, so Fishes needs 24 entries and SpawnPosition 2.
-		GameObject FishNew = Instantiate(Fishes[Random.Range(0,24)], SpawnPosition[Random.Range(0,2)].transform.position, transform.rotation) as GameObject;
+		Instantiate(Fishes[Random.Range(0,24)], SpawnPosition[Random.Range(0,2)].transform.position, transform.rotation);
 		yield return new WaitForSeconds(3.0f);
 		isInstantiate = false;
 	}
@@ -44,7 +44,7 @@ public class RandomFishesMovement : MonoBehaviour {
 	IEnumerator MineInstantiateModeEnable() {
 		// Mines appear ahead of a spawn point: X offset from -200 to 199, 20 lower, 500 further on
 		// Z.
-		GameObject MineNew = Instantiate(Mine, SpawnPosition[Random.Range(0,2)].transform.position + new Vector3((float)Random.Range(-200,200),-20,500f), transform.rotation) as GameObject;
+		Instantiate(Mine, SpawnPosition[Random.Range(0,2)].transform.position + new Vector3(Random.Range(-200,200),-20,500f), transform.rotation);
 		yield return new WaitForSeconds(3.0f);
 		isMineInstantiate = false;
 	}

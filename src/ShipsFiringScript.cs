@@ -13,8 +13,8 @@ public class ShipsFiringScript : MonoBehaviour {
 		// Update is called once per frame
 		void Update () {
 				// Turns firing on only within 700 units of the submarine.
-				float _dist = Vector3.Distance (gameObject.transform.position, Submarine.transform.position);
-				if (_dist < Range) {
+				float distance = Vector3.Distance (gameObject.transform.position, Submarine.transform.position);
+				if (distance < Range) {
 						// Needs HeliMissileLaunchScript on the same object.
 						gameObject.GetComponent<HeliMissileLaunchScript>().isfireActive = true;
 				} else {

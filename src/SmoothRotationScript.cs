@@ -47,15 +47,15 @@ public class SmoothRotationScript : MonoBehaviour {
 							// Touches in the left quarter of the screen are left for other
 							// controls.
 							if (Input.GetTouch (i).position.x >( w/4f)) {
-								Touch touch1 = Input.GetTouch (i);
-								ray = FrontViewCamera.ScreenPointToRay (touch1.position);
+								Touch touch = Input.GetTouch (i);
+								ray = FrontViewCamera.ScreenPointToRay (touch.position);
 								// Zoom uses the slower speed_zoomed for finer aim.
 								if (Constants.isGameZoom) {
-										rotx -= touch1.deltaPosition.x * speed_zoomed;
-										roty -= touch1.deltaPosition.y * speed_zoomed;
+										rotx -= touch.deltaPosition.x * speed_zoomed;
+										roty -= touch.deltaPosition.y * speed_zoomed;
 								} else {
-										rotx -= touch1.deltaPosition.x * speed;
-										roty -= touch1.deltaPosition.y * speed;
+										rotx -= touch.deltaPosition.x * speed;
+										roty -= touch.deltaPosition.y * speed;
 								}
 								// Pitch is clamped to minRotY..maxRoty; yaw has no clamp.
 								roty = Mathf.Clamp (roty, minRotY, maxRoty);

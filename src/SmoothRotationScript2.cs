@@ -45,15 +45,15 @@ public class SmoothRotationScript2 : MonoBehaviour {
 								for (int i=0; i<Input.touchCount; i++) {
 										// Only touches right of a quarter of the screen width aim.
 										if (Input.GetTouch (i).position.x >( w/4f)) {
-												Touch touch1 = Input.GetTouch (i);
-												ray = FrontViewCamera.ScreenPointToRay (touch1.position);
+												Touch touch = Input.GetTouch (i);
+												ray = FrontViewCamera.ScreenPointToRay (touch.position);
 												// Zoomed aim uses speed_zoomed, a third of speed.
 												if (Constants.isGameZoom) {
-														rotx -= touch1.deltaPosition.x * speed_zoomed;
-														roty -= touch1.deltaPosition.y * speed_zoomed;
+														rotx -= touch.deltaPosition.x * speed_zoomed;
+														roty -= touch.deltaPosition.y * speed_zoomed;
 												} else {
-														rotx -= touch1.deltaPosition.x * speed;
-														roty -= touch1.deltaPosition.y * speed;
+														rotx -= touch.deltaPosition.x * speed;
+														roty -= touch.deltaPosition.y * speed;
 												}
 												// Pitch clamped; yaw builds up without limit.
 												roty = Mathf.Clamp (roty, minRotY, maxRoty);

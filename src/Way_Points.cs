@@ -9,7 +9,7 @@ public class Way_Points : MonoBehaviour {
 	public float speed;
 	public float turnSpeed;
 	public int currentNodeIndex;
-	private Transform currentNodeTrasform;
+	private Transform currentNodeTransform;
 	public bool isCustomStart;
 
 
@@ -33,7 +33,7 @@ public class Way_Points : MonoBehaviour {
 		else
 		{
 			
-			currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+			currentNodeTransform = path.nodes[currentNodeIndex].transform;
 		}
 		
 	}
@@ -135,7 +135,7 @@ public class Way_Points : MonoBehaviour {
 				{
 					currentNodeIndex = 0;										
 					objectToMoveTowards = path.nodes[currentNodeIndex];	
-					currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+					currentNodeTransform = path.nodes[currentNodeIndex].transform;
 				}
 				
 
@@ -151,7 +151,7 @@ public class Way_Points : MonoBehaviour {
 		path = path_;	
 		currentNodeIndex = 0;
 		objectToMoveTowards = path.nodes[currentNodeIndex];
-		currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+		currentNodeTransform = path.nodes[currentNodeIndex].transform;
 		// Following stops after a new path until setCustomStartNode turns it on again.
 		follow = false;
 	}
@@ -169,7 +169,7 @@ public class Way_Points : MonoBehaviour {
 				Debug.Log("---->customNodeIndex:"+i);
 				currentNodeIndex = i;				
 				objectToMoveTowards = path.nodes[i];
-				currentNodeTrasform = objectToMoveTowards.transform;
+				currentNodeTransform = objectToMoveTowards.transform;
 				break;
 			}
 			

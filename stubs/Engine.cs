@@ -177,7 +177,6 @@ namespace UnityEngine
 
 		public Collider collider { get { return gameObject.collider; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 	}
 
