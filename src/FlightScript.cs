@@ -164,11 +164,6 @@ public class FlightScript : MonoBehaviour
 			{
 				vertical -= 1;
 			}
-			
-			if(vertical == 0)
-			{
-				vertical = 0;
-			}
 		}
 		
 		
@@ -205,10 +200,6 @@ public class FlightScript : MonoBehaviour
 				{
 					horizontal -= 1;
 				}
-				if(horizontal == 0)
-				{
-					horizontal = 0;
-				}
 			}
 
 			// Pitch and bank stay within ±30 degrees.
@@ -233,17 +224,9 @@ public class FlightScript : MonoBehaviour
         {
             speed = Maxspeed;
         }
-        else
-        {
-            speed = speed;
-        }
         if(Minspeed >= speed)
         {
             speed = Minspeed;
-        }
-        else
-        {
-            speed = speed;
         }
     
 	}

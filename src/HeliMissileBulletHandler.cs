@@ -67,7 +67,7 @@ public class HeliMissileBulletHandler : MonoBehaviour
 			
 			// This is taken off directly, in addition to the bar update sent through the
 			// Broadcaster.
-			Constants.playerHealth -= 5;
+			Constants.playerHealth -= Constants.TurretMissileHitPlayerHealthFactor;
 			
 			// Broadcaster and SoundManager are found by name, so both must exist in the scene.
 			GameObject.Find("Broadcaster").SendMessage("HeliBulletCollision");
