@@ -11,7 +11,6 @@ public class LoadingScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		animateLoadingBlocks();
 		StartCoroutine("animateLoadingBlocks");
 		StartCoroutine("replaceScene");
 	}
