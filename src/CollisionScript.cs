@@ -7,7 +7,6 @@ using UnityEngine;
 public class CollisionScript : MonoBehaviour
 {
 
-    bool isColliding;
     int touching;
     Vector3 lastPosition;
 	// Use this for initialization
@@ -20,7 +19,7 @@ public class CollisionScript : MonoBehaviour
 	void Update () {
         // The position is saved only while not colliding, so the snap-back target is the last
         // position before contact.
-        if (!isColliding)
+        if (touching == 0)
             lastPosition = transform.position;
         else
             transform.position = lastPosition;
@@ -32,8 +31,6 @@ public class CollisionScript : MonoBehaviour
     void OnCollisionEnter(Collision collision)
     {
         touching++;
-        if (!isColliding)
-            isColliding = true;
       
         foreach (ContactPoint contact in collision.contacts)
         {
@@ -43,7 +40,7 @@ public class CollisionScript : MonoBehaviour
     void OnCollisionExit(Collision collisionInfo)
     {
         // Snap-back lasts while any collider is still touched.
-        if (isColliding && --touching == 0)
-            isColliding = false;
+        if (touching > 0)
+            touching--;
     }
 }
